@@ -1405,6 +1405,7 @@ public class Prebacaj: MonoBehaviour
 
     public virtual void CallPrebAd()
     {
+        SendMessage("CallInterstitialShow");
     }
 
    

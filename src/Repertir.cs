@@ -150,10 +150,10 @@ public class Repertir : MonoBehaviour
 				case TouchPhase.Began:
 					if (Physics.Raycast (ray, out hitFromRay, 1000) &&
 					    hitFromRay.collider.gameObject == this.gameObject) {
-						if (prebacaj.pistol.uZadnjiPolozaj == move) {
+						if (prebacaj.pistol.IsAtLastPosition == move) {
 							scrollDistanceX = transform.position.x;
 							scrollDeltaX = scrollDistanceX + repOffSet;
-							prebacaj.pistol.uZadnjiPolozaj = false;
+							prebacaj.pistol.IsAtLastPosition = false;
 						}
 						if (isColt45)
 							Colt45Rep ();
@@ -334,7 +334,7 @@ public class Repertir : MonoBehaviour
 		float time = 0;
 		// The hammer only animates back when the slide is held in its rear position; otherwise
 		// time is 0 and the rate becomes infinite, so it snaps to zero at once.
-		if (prebacaj.pistol.uZadnjiPolozaj == move)
+		if (prebacaj.pistol.IsAtLastPosition == move)
 			time = Prebacaj.delayedTime / 2;
 		Quaternion startPos = Quaternion.identity;
 		Quaternion endPos = Quaternion.identity;
@@ -524,7 +524,7 @@ public class Repertir : MonoBehaviour
 
 		isOptions = false;
 		Prebacaj.isOptions = false;
-		prebacaj.pistol.uZadnjiPolozaj = false;
+		prebacaj.pistol.IsAtLastPosition = false;
 	}
 
 	public IEnumerator BulletIn (Transform bullettransform, Vector3 s, Vector3 e, float time)
@@ -586,10 +586,10 @@ public class Repertir : MonoBehaviour
 		// A tap while the slide is away from rest marks it as held back and clears readiness, so
 		// the tap only closes the slide.
 		if (transform.localPosition.x == repOffSet) {
-			prebacaj.pistol.uZadnjiPolozaj = false;
+			prebacaj.pistol.IsAtLastPosition = false;
 		}
 		else {
-			prebacaj.pistol.uZadnjiPolozaj = true;
+			prebacaj.pistol.IsAtLastPosition = true;
 			Prebacaj.readyToFire = false;
 		}
 			
@@ -604,11 +604,11 @@ public class Repertir : MonoBehaviour
 			// Dividing by 0.5 doubles the rate, so the pull takes half the given time: 0.15 s for
 			// the 0.3 s passed from a tap.
 			float rate = 1.0f / time / 0.5f;
-			if (!prebacaj.pistol.uZadnjiPolozaj) {
+			if (!prebacaj.pistol.IsAtLastPosition) {
 				// An empty pistol locks its slide back: the flag is set and the slide is not
 				// animated.
 				if (Prebacaj.countt == 0 && isPistol) {
-					prebacaj.pistol.uZadnjiPolozaj = true;
+					prebacaj.pistol.IsAtLastPosition = true;
 					Prebacaj.isOptions = false;
 					isOptions = false;
 					yield break;
@@ -684,7 +684,7 @@ public class Repertir : MonoBehaviour
 
 			// With more than one round left the pistol slide is not held open for the next cycle.
 			if (isPistol && Prebacaj.countt > 1) {
-				prebacaj.pistol.uZadnjiPolozaj = false;
+				prebacaj.pistol.IsAtLastPosition = false;
 			}
 			isOptions = false;
 			Prebacaj.isOptions = false;
