@@ -14,9 +14,8 @@ public class MainActivity : MonoBehaviour
 	{
 		// The yyyyMMddHH number fits in an int, so the parse succeeds.
 		date = UnityBuiltins.parseInt(DateTime.Now.ToString("yyyyMMddHH"));
-		// Adding hours to the stored number breaks across day ends: 2024010123 + 2 = 2024010125,
-		// not a real hour.
-		expDate = PlayerPrefs.GetInt("vrmeme", 0) + hours;
+		// The hours are added to the stored date itself, so the wait holds across day ends.
+		expDate = UnityBuiltins.parseInt(DateTime.ParseExact(PlayerPrefs.GetInt("vrmeme", date).ToString(), "yyyyMMddHH", null).AddHours(hours).ToString("yyyyMMddHH"));
 		if (!PlayerPrefs.HasKey("vrmeme"))
 		{
 			// Only the first launch records the time; later launches compare against it.

@@ -178,11 +178,10 @@ public class Reload : MonoBehaviour
         Prebacaj.magOut = false;
 
 
-        // The SanzerOut state is set to play backwards from its end, but SanzerIn is the clip that
-        // gets played, so this setup only matters if the two names point to the same clip.
+        // The out animation plays backwards from its end, so the magazine goes back in.
         anim[imePuske + "SanzerOut"].speed = -1;
         anim[imePuske + "SanzerOut"].time = anim[imePuske + "SanzerOut"].length;
-        anim.Play(imePuske +"SanzerIn");
+        anim.Play(imePuske +"SanzerOut");
 
         // With the magazine back in, the shown count is taken from GlobalTime.Count, not from the
         // count that was kept while it was out.

@@ -82,7 +82,8 @@ public class Repertir : MonoBehaviour
 			rotateToOk = rOkFull.localRotation;
 			rotateFromOk = rOkEmpty.localRotation;
 		}
-		if (isColt45) {
+		// A special gun is cocked through Colt45Rep too, which plays this sound.
+		if (isColt45 || isSpecial) {
 			hammerSound = GameObject.Find ("sounds/hammer").GetComponent<AudioSource> ();
 		}
 		clampedz = 0;
@@ -558,9 +559,7 @@ public class Repertir : MonoBehaviour
 			i += Time.deltaTime * rate;
 			thisTransform.rotation = Quaternion.Lerp (startPos, endPos, i);
 			yield return null;
-			// The flag is written after each yield, so every rotation step re-locks touch; when
-			// this runs alongside RotateOk the result depends on which coroutine resumes last.
-			lockedTouch = true;
+			lockedTouch = false;
 			clampedz = 0;
 		}
 	}

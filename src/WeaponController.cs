@@ -246,9 +246,6 @@ public void DiableItem2()
 	}
 }
 
-/// <summary>
-/// This one does not update PlayerPrefs, so a saved code 5 still restores item 3 on the next load.
-/// </summary>
 public void DiableItem3()
 {
 		if(IsThirdOn)
@@ -257,6 +254,7 @@ public void DiableItem3()
     	IsThirdOn = false;
 		StartCoroutine(MoveObject(item3.transform, endPos3, startPos3, .5f));
 		smeta3 = false;
+		PlayerPrefs.SetInt (ImePuske, 6);
 	}
 }
 public void DiableItem4()
@@ -268,6 +266,7 @@ public void DiableItem4()
 		IsFourthOn = false;
 		StartCoroutine(MoveObject(item4.transform, endPos4, startPos4, .5f));
 		smeta4 = false;
+		PlayerPrefs.SetInt (ImePuske, 8);
 	}
 }
 
@@ -288,6 +287,7 @@ public void DiableItemIron()
 	    	IsIronRotated = false;
 		StartCoroutine(RotateObject(iron1.transform, rotateTo, rotateFrom, .2f));  
 		StartCoroutine(RotateObject(iron2.transform, rotateToMinus, rotateFrom, .2f));
+		PlayerPrefs.SetInt (ImePuske, 132);
 	}
 }
 public void SpecalCase()
