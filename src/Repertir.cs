@@ -176,9 +176,9 @@ public class Repertir : MonoBehaviour
 									transform.localPosition = transform.localPosition = new Vector3 (newPos, transform.localPosition.y, transform.localPosition.z);
 									if (isPistol == move && withHammer == move) {
 										// The hammer follows the drag only until its z angle
-										// passes HammerRotation; beyond that it is treated as
-										// cocked and left alone.
-										if (!(hammer.transform.rotation.eulerAngles.z > HammerRotation)) {
+										// reaches HammerRotation, where the drag's clamp stops
+										// it; from there it is treated as cocked and left alone.
+										if (!(hammer.transform.rotation.eulerAngles.z >= HammerRotation)) {
 											clampedz = Mathf.Clamp (clampedz + touch.deltaPosition.x, -HammerRotation, 0f);
 											Vector3 current = transform.rotation.eulerAngles;
 											Vector3 next = new Vector3 (current.x, current.y, -clampedz);
@@ -318,7 +318,7 @@ public class Repertir : MonoBehaviour
 
 	public void PistolFinish() {
 		if (hammer != null) {
-			if (!(hammer.transform.rotation.eulerAngles.z > HammerRotation)) {
+			if (!(hammer.transform.rotation.eulerAngles.z >= HammerRotation)) {
 				pistolHammerReset ();
 				lockedTouch = false;
 				isTouching = false;
