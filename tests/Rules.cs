@@ -1,0 +1,215 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+public class Rules : Play
+{
+	[Fact]
+	public void FireModesSafeSingleAndAutomaticOnATwoPositionSelector()
+	{
+		Start(Gun.Rifle);
+		GameObject lever = Make("rate", 4f, 0f, true);
+		FireRate rate = lever.AddComponent<FireRate>();
+		rate.numberOfPos = 2;
+		rate.setMode = 3;
+		rate.isNotRotateType = true;
+		rate.VrednostTranslatePosX = 0.5f;
+		rate.sprite = new[] { new Sprite(), new Sprite() };
+		Engine.Frame();
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		Hold(1f);
+		Assert.Equal("x 9", Label);
+		rate.SetMode();
+		Engine.Wait(0.3f);
+		Assert.Equal(1, Prebacaj.modeOfFire);
+		Assert.Equal(1f, Repertir.horizontalLimit);
+		Assert.Equal(0.5f, lever.transform.localPosition.y);
+		Hold(0.5f);
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		Assert.Equal("x 9", Label);
+		Assert.Equal(2, Engine.Count("sound sounds/no ammo"));
+		rate.SetMode();
+		Engine.Wait(0.3f);
+		Assert.Equal(3, Prebacaj.modeOfFire);
+		Assert.Equal(2f, Repertir.horizontalLimit);
+		Assert.Equal(0f, lever.transform.localPosition.y);
+		Hold(1f);
+		Assert.Equal("x 2", Label);
+	}
+
+	/// <summary>A finger held on the trigger for the given seconds.</summary>
+	void Hold(float seconds)
+	{
+		Engine.Touch(scene.ok, TouchPhase.Began);
+		float end = Time.time + seconds;
+		while (Time.time < end)
+			Engine.Touch(scene.ok, TouchPhase.Stationary);
+		Engine.Touch(scene.ok, TouchPhase.Ended);
+		Engine.Wait(0.5f);
+	}
+
+	[Fact]
+	public void CooldownHoldsBackAShotTooSoon()
+	{
+		Start(Gun.Revolver);
+		scene.prebacaj.FireClick();
+		Engine.Frame();
+		scene.prebacaj.FireClick();
+		Engine.Wait(0.5f);
+		Assert.Equal("x 4", Label);
+		Assert.Equal(1, Engine.Count("sound sounds/fire"));
+	}
+
+	[Fact]
+	public void LastRoundLocksThePistolSlideOpenUntilRacked()
+	{
+		Start(Gun.Pistol, 2);
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		for (int i = 0; i < 3; i++)
+		{
+			Engine.Tap(scene.ok);
+			Engine.Wait(0.5f);
+		}
+		Assert.Equal("x 0", Label);
+		Assert.Equal(2, Engine.Count("sound sounds/fire"));
+		Assert.Equal(1, Engine.Count("sound sounds/no ammo"));
+		Assert.True(scene.prebacaj.pistol.IsAtLastPosition);
+		Assert.NotEqual(0f, scene.rep.transform.localPosition.x);
+		Assert.False(Prebacaj.readyToFire || scene.bullet.activeSelf || scene.bulletIn.activeSelf);
+		scene.reloadButton.onClick.Invoke();
+		Engine.Wait(1f);
+		scene.reloadButton.onClick.Invoke();
+		Engine.Wait(1f);
+		Assert.Equal("x 2", Label);
+		Engine.Drag(scene.rep, new Vector2(-30f, 0f), 3);
+		Engine.Wait(0.5f);
+		Assert.False(scene.prebacaj.pistol.IsAtLastPosition);
+		Assert.Equal(0f, scene.rep.transform.localPosition.x);
+		Assert.True(Prebacaj.readyToFire);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.Equal("x 1", Label);
+	}
+
+	[Fact]
+	public void InterstitialOnTheThirdEmptyingThenEveryFourth()
+	{
+		Start(Gun.Pistol, 1);
+		for (int emptied = 1; emptied <= 7; emptied++)
+		{
+			scene.repertir.ClickDetectTarget();
+			Engine.Wait(0.5f);
+			Engine.Tap(scene.ok);
+			Engine.Wait(0.5f);
+			Assert.Equal("x 0", Label);
+			Assert.Equal(emptied < 3 ? 0 : emptied < 7 ? 1 : 2, Engine.Count("interstitial ad would show"));
+			scene.reloadButton.onClick.Invoke();
+			Engine.Wait(0.7f);
+			scene.reloadButton.onClick.Invoke();
+			Engine.Wait(0.7f);
+		}
+	}
+
+	[Fact]
+	public void ShotgunCountsOnThePumpNotTheShot()
+	{
+		Start(Gun.Shotgun);
+		Pump();
+		Assert.True(Prebacaj.readyToFire);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.Equal("x 10", Label);
+		Assert.Equal(1, Engine.Count("sound sounds/fire"));
+		Assert.False(Prebacaj.readyToFire);
+		Pump();
+		Assert.Equal("x 9", Label);
+		Assert.Equal(1, Engine.Count("particles eject shell"));
+		Assert.True(Prebacaj.readyToFire && scene.bullet.activeSelf);
+	}
+
+	/// <summary>The pump drawn back and pushed forward by one finger.</summary>
+	void Pump()
+	{
+		Engine.Touch(scene.rep, TouchPhase.Began);
+		for (int i = 0; i < 6; i++)
+			Engine.Touch(scene.rep, TouchPhase.Moved, new Vector2(i < 3 ? -30f : 30f, 0f));
+		Engine.Touch(scene.rep, TouchPhase.Ended);
+		Engine.Wait(0.5f);
+	}
+
+	[Fact]
+	public void MagazineOutWithoutAChamberedRoundLeavesNone()
+	{
+		Start(Gun.Pistol);
+		GameObject magBullet = GameObject.FindGameObjectWithTag("magazin bullet");
+		Engine.Tap(scene.magazine);
+		Engine.Wait(0.2f);
+		Engine.Tap(scene.magazine);
+		Engine.Wait(0.8f);
+		Assert.Equal("x 0", Label);
+		Assert.True(Repertir.outMagazin);
+		Assert.False(magBullet.activeSelf);
+		Engine.Drag(scene.rep, new Vector2(-30f, 0f), 3);
+		Engine.Wait(0.5f);
+		Assert.False(Prebacaj.readyToFire);
+		Assert.Equal(30f, Z(scene.hammer), 3);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.Equal(0f, Z(scene.hammer), 3);
+		Assert.Equal(1, Engine.Count("sound sounds/no ammo"));
+		Assert.Equal(0, Engine.Count("sound sounds/fire"));
+		Engine.Tap(scene.magazine);
+		Engine.Wait(1f);
+		Assert.Equal("x 10", Label);
+		Assert.True(magBullet.activeSelf);
+		Assert.Equal(1, Engine.Count("plays gunSanzerOut backwards"));
+	}
+
+	[Fact]
+	public void APartTurnedOffStaysOffAtTheNextStart()
+	{
+		Start(Gun.Pistol);
+		WeaponController weapon = Attachments();
+		weapon.ObjectThree();
+		weapon.DiableItem3();
+		Assert.Equal(6, PlayerPrefs.GetInt("gun"));
+		weapon.ObjectFour();
+		weapon.DiableItem4();
+		Assert.Equal(8, PlayerPrefs.GetInt("gun"));
+		weapon.IronRotate();
+		weapon.DiableItemIron();
+		Assert.Equal(132, PlayerPrefs.GetInt("gun"));
+		Start(Gun.Pistol);
+		weapon = Attachments();
+		Engine.Wait(0.5f);
+		Assert.False(weapon.IsIronRotated);
+		Assert.Equal(0f, Z(weapon.iron1));
+	}
+
+	[Fact]
+	public void TimeLockOpensOnlyOnceItsHoursHavePassedAcrossDayEnds()
+	{
+		TimeLock(30);
+		Assert.False(PlayerPrefs.HasKey("showed"));
+		PlayerPrefs.DeleteAll();
+		TimeLock(49);
+		Assert.True(PlayerPrefs.HasKey("showed"));
+	}
+
+	[Fact]
+	public void SpecialHammerLetGoShortSpringsBackAndCocksAgain()
+	{
+		Start(Gun.Special);
+		Engine.Drag(scene.rep, new Vector2(0f, -10f), 1);
+		Engine.Wait(0.5f);
+		Assert.Equal(0f, Z(scene.rep), 3);
+		Assert.False(Prebacaj.readyToFire);
+		Engine.Drag(scene.rep, new Vector2(0f, -30f), 1);
+		Assert.True(Prebacaj.readyToFire);
+	}
+}
