@@ -183,7 +183,6 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
-		public string text = "";
 	}
 
 	public class HeaderAttribute : Attribute

@@ -83,7 +83,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class BoxCollider : Collider
@@ -101,7 +100,7 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects)
 			{
 				BoxCollider box = go.GetComponent<BoxCollider>();
-				if (box == null || !box.enabled || !go.activeInHierarchy)
+				if (box == null || !go.activeInHierarchy)
 					continue;
 				Vector3 c = go.transform.position + box.center - ray.origin;
 				float distance = c.z - box.size.z / 2f;

@@ -120,7 +120,10 @@ namespace UnityEngine
 			c.gameObject = this;
 			components.Add(c);
 			if (c is MonoBehaviour)
+			{
+				((MonoBehaviour)c).started = false;
 				Engine.behaviours.Add((MonoBehaviour)c);
+			}
 			return c;
 		}
 
