@@ -103,9 +103,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal override Component Clone(GameObject owner)
+		internal override Component Clone()
 		{
-			Animation copy = (Animation)base.Clone(owner);
+			Animation copy = (Animation)base.Clone();
 			copy.states = states.Values.ToDictionary(s => s.name, s => new AnimationState { name = s.name, clip = s.clip, speed = s.speed });
 			return copy;
 		}

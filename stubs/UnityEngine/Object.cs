@@ -28,7 +28,7 @@ namespace UnityEngine
 			copy.transform.parent = source.transform.parent;
 			copy.SetActive(source.activeSelf);
 			foreach (Component c in source.components.Skip(1))
-				copy.Attach(c.Clone(copy));
+				copy.Attach(c.Clone());
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return original is Component ? copy.GetComponent(original.GetType()) : copy;
@@ -177,7 +177,7 @@ namespace UnityEngine
 			gameObject.SendMessage(methodName);
 		}
 
-		internal virtual Component Clone(GameObject owner)
+		internal virtual Component Clone()
 		{
 			return (Component)MemberwiseClone();
 		}
