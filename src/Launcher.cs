@@ -64,6 +64,7 @@ public class Launcher : MonoBehaviour
 		// the ammo shows again 2 s after.
 		if (isLoaded)
 		{
+			isLoaded = false;
 			Animation animation = null;
 			animation = Camera.main.GetComponent<Animation>();
 			animation.Play("LauncherFire");
@@ -71,7 +72,6 @@ public class Launcher : MonoBehaviour
 			for (int i = 0; i < particleSystemExplode.Length; i++)
 			{
 				particleSystemExplode[i].Play();
-				isLoaded = false;
 			}
 			yield return new WaitForSeconds(2f);
 			AmmunitionColider.SetActive(true);

@@ -43,6 +43,6 @@ public class MainActivity : MonoBehaviour
 	}
 	public virtual void TimeToUnlock()
 	{
-		Debug.Log("ceka se = " + (expDate - date));
+		Debug.Log("ceka se = " + (DateTime.ParseExact(expDate.ToString(), "yyyyMMddHH", null) - DateTime.ParseExact(date.ToString(), "yyyyMMddHH", null)).TotalHours);
 	}
 }

@@ -1216,6 +1216,9 @@ public class Prebacaj: MonoBehaviour
         yield return new WaitForSeconds(2.5f);
         for (int i = 0; i < revolver.revolverBullets.Length; i++)
             revolver.revolverBullets[i].GetComponent<SpriteRenderer>().enabled = true;
+        if (revolver.RotationImage)
+            foreach (GameObject kapisla in new[] { kapisla1, kapisla2, kapisla3, kapisla4, kapisla5 })
+                kapisla.GetComponent<SpriteRenderer>().enabled = true;
         text.text = "x 5";
         countt = 5;
         isOptions = false;

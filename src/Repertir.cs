@@ -286,9 +286,9 @@ public class Repertir : MonoBehaviour
 
 	public virtual void RevolverFinish() {
 		if (!isColt45) {
-			// Under the cocking angle the part springs back through prenesi; past it touch stays
-			// locked so the weapon remains cocked.
-			if (!(transform.rotation.eulerAngles.z > HammerRotation)) {
+			// Under the cocking angle the part springs back through prenesi; once it reaches it touch
+			// stays locked so the weapon remains cocked.
+			if (!(transform.rotation.eulerAngles.z >= HammerRotation)) {
 				StartCoroutine (prenesi ());
 				lockedTouch = false;
 				isTouching = false;
@@ -351,8 +351,8 @@ public class Repertir : MonoBehaviour
 		// The short delay lets the last touch frame finish before the current rotation is captured
 		// as the start of the return.
 		yield return new WaitForSeconds (.1f);
-		rotateTo = transform.rotation;
-		rotateToOk = ok.transform.rotation;
+		Quaternion rotateTo = transform.rotation;
+		Quaternion rotateToOk = ok.transform.rotation;
 		StartCoroutine (RotateObject (transform, rotateTo, Quaternion.identity, .2f));
 		if(!isSpecial)
 			StartCoroutine (RotateOk (transform, rotateToOk, rotateFromOk, .2f));
@@ -385,6 +385,9 @@ public class Repertir : MonoBehaviour
 						ejectBullet.GetComponent<ParticleSystem> ().playbackSpeed = 1/prebacaj.sliderValue();
 						ejectBullet.GetComponent<ParticleSystem> ().Play ();
 						firstTimeRep = false;
+						Prebacaj.readyToFire = false;
+						Prebacaj.countt -= 1;
+						text.text = "x " + Prebacaj.countt;
 					}
 				}
 				// firstTimeRep is set after the first successful pull, so a round is ejected and

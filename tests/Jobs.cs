@@ -235,16 +235,7 @@ public class Jobs : Play
 	public void Job11_LauncherLoadsAndFires()
 	{
 		Start(Gun.Pistol);
-		GameObject body = Make("launcher", 4f, 0f, true);
-		Launcher launcher = body.AddComponent<Launcher>();
-		launcher.okidac = Make("okidac", 4f, -2f, true);
-		launcher.AmmunitionColider = Make("ammo", 4f, 2f, true);
-		WeaponScene.Clips(launcher.AmmunitionColider, 0.5f, "AmmoShowLauncher");
-		launcher.point = Make("point", 6f, 0f).transform;
-		launcher.shellPrefab = Make("shell", 10f, 10f).transform;
-		WeaponScene.Clips(launcher.shellPrefab.gameObject, 1f, "launcherAmmoIn");
-		launcher.particleSystemExplode = new[] { Make("explode").AddComponent<ParticleSystem>() };
-		Engine.Frame();
+		Launcher launcher = StartLauncher();
 		Engine.Tap(launcher.okidac);
 		Engine.Wait(3.5f);
 		Assert.Equal(0, Engine.Count("LauncherFire"));

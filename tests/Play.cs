@@ -62,6 +62,22 @@ public abstract class Play : IDisposable
 		return weapon;
 	}
 
+	/// <summary>A Launcher with its trigger, ammo, shell and explosion, started.</summary>
+	protected static Launcher StartLauncher()
+	{
+		GameObject body = Make("launcher", 4f, 0f, true);
+		Launcher launcher = body.AddComponent<Launcher>();
+		launcher.okidac = Make("okidac", 4f, -2f, true);
+		launcher.AmmunitionColider = Make("ammo", 4f, 2f, true);
+		WeaponScene.Clips(launcher.AmmunitionColider, 0.5f, "AmmoShowLauncher");
+		launcher.point = Make("point", 6f, 0f).transform;
+		launcher.shellPrefab = Make("shell", 10f, 10f).transform;
+		WeaponScene.Clips(launcher.shellPrefab.gameObject, 1f, "launcherAmmoIn");
+		launcher.particleSystemExplode = new[] { Make("explode").AddComponent<ParticleSystem>() };
+		Engine.Frame();
+		return launcher;
+	}
+
 	/// <summary>A MainActivity of 48 hours, started; a first launch hoursAgo hours back is stored first, when given.</summary>
 	protected MainActivity TimeLock(int hoursAgo)
 	{

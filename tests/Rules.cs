@@ -212,4 +212,89 @@ public class Rules : Play
 		Engine.Drag(scene.rep, new Vector2(0f, -30f), 1);
 		Assert.True(Prebacaj.readyToFire);
 	}
+
+	[Fact]
+	public void MagazineOutADraggedSlideThrowsOutTheChamberedRound()
+	{
+		Start(Gun.Pistol);
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		Engine.Tap(scene.magazine);
+		Engine.Wait(1f);
+		Assert.Equal("x 1", Label);
+		Engine.Drag(scene.rep, new Vector2(-30f, 0f), 3);
+		Engine.Wait(0.5f);
+		Assert.Equal("x 0", Label);
+		Assert.False(Prebacaj.readyToFire);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.Equal(0, Engine.Count("sound sounds/fire"));
+		Assert.Equal(1, Engine.Count("sound sounds/no ammo"));
+	}
+
+	[Fact]
+	public void TimeLockLogsTheHoursLeft()
+	{
+		MainActivity main = TimeLock(5);
+		main.TimeToUnlock();
+		Assert.EndsWith("ceka se = 43", Engine.Log[Engine.Log.Count - 1]);
+	}
+
+	[Fact]
+	public void RevolverReloadShowsTheCylinderImageAgain()
+	{
+		Start(Gun.Revolver);
+		SpriteRenderer[] image = new SpriteRenderer[5];
+		for (int i = 0; i < 5; i++)
+		{
+			scene.prebacaj.FireClick();
+			Engine.Wait(0.5f);
+			image[i] = GameObject.Find("BurenceImage/bullet" + (i + 1)).GetComponent<SpriteRenderer>();
+		}
+		Assert.All(image, r => Assert.False(r.enabled));
+		scene.prebacaj.EjectBarrell();
+		Engine.Wait(3f);
+		Assert.Equal("x 5", Label);
+		Assert.All(image, r => Assert.True(r.enabled));
+	}
+
+	[Fact]
+	public void RevolverHammerStaysCockedOnAFullDragAndTheButtonCocksItAfterAnyTouch()
+	{
+		Start(Gun.Revolver);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		Assert.Equal(20f, Z(scene.rep), 3);
+		Engine.Drag(scene.rep, new Vector2(0f, -10f), 1);
+		Engine.Wait(0.5f);
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		Assert.Equal(20f, Z(scene.rep), 3);
+		Assert.Equal(0f, Z(scene.ok), 3);
+		Engine.Drag(scene.rep, new Vector2(0f, -30f), 1);
+		Engine.Wait(0.5f);
+		Assert.Equal(30f, Z(scene.rep), 3);
+		Assert.True(Repertir.lockedTouch);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.Equal("x 3", Label);
+		Assert.Equal(0f, Z(scene.rep), 3);
+	}
+
+	[Fact]
+	public void LauncherFiresOneLoadOnce()
+	{
+		Start(Gun.Pistol);
+		Launcher launcher = StartLauncher();
+		Engine.Tap(launcher.AmmunitionColider);
+		Engine.Wait(0.5f);
+		Engine.Tap(launcher.gameObject);
+		Engine.Tap(launcher.okidac);
+		Engine.Wait(3.5f);
+		Assert.Equal(1, Engine.Count("plays LauncherFire"));
+		Assert.Equal(1, Engine.Count("particles explode"));
+		Assert.Equal(1, Engine.Count("plays AmmoShowLauncher"));
+	}
 }
