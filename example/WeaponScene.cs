@@ -93,8 +93,6 @@ public class WeaponScene
 		prebacaj.SetModeOfFire = 2;
 		prebacaj.recoilValue = 0.3f;
 		prebacaj.pomerajSmoke = 0.5f;
-		// A phone at rest reads 1 g; a shake goes well past it.
-		prebacaj.kEraseAccelerationThreshold = 2f;
 		prebacaj.MovableRep = rep.transform;
 		prebacaj.bullet = prebacaj.BulletPrefab = bullet;
 		prebacaj.isPistol = gun == Gun.Pistol;

@@ -66,7 +66,7 @@ public class Prebacaj: MonoBehaviour
     GameObject ejectShell;
     Vector3 startPosRep;
     Vector3 EndPos;
-    public float kEraseAccelerationThreshold = 1f;
+    public float kEraseAccelerationThreshold = 2f;
     GameObject bullet_in;
     public AndroidJavaClass jc;
     public AndroidJavaObject jo;
@@ -304,7 +304,7 @@ public class Prebacaj: MonoBehaviour
             for (int i = 0; i < Input.touches.Length; i++)
             {
               
-                Touch currentTouch = Input.touches[0];
+                Touch currentTouch = Input.touches[i];
                 Ray ray = Camera.main.ScreenPointToRay(currentTouch.position);
                 RaycastHit hit = new RaycastHit();
                 if (Physics.Raycast(ray, out hit, 1000))
@@ -324,7 +324,7 @@ public class Prebacaj: MonoBehaviour
                         // automatic. Mode 2 below fires only on TouchPhase.Began, which makes it
                         // single shot. Mode 1 only plays the empty sound.
                         if (modeOfFire == 3)
-                            if (rep.transform.localPosition.x == repOffSet)
+                            if (rep == null || rep.transform.localPosition.x == repOffSet)
                             {
                                 if (isShotgun)
                                 {
@@ -337,8 +337,8 @@ public class Prebacaj: MonoBehaviour
                                     StartCoroutine(DisableSprite());
                                 else if (specialGun.isSpecial)
                                 {
-                                    // Two ShotSpec coroutines are started in the same frame. Each
-                                    // one checks the cooldown and readyToFire on its own.
+                                    // Two ShotSpec coroutines are started in the same frame. The
+                                    // first resets the cooldown, so the second does not fire.
                                     StartCoroutine(ShotSpec());
                                     StartCoroutine(ShotSpec());
                                 }
@@ -361,7 +361,7 @@ public class Prebacaj: MonoBehaviour
                         {
                             PlayEmptyOnce = true;
                              if (modeOfFire == 2)
-                                if (rep.transform.localPosition.x == repOffSet)
+                                if (rep == null || rep.transform.localPosition.x == repOffSet)
                                 {
                                     if (isShotgun)
                                     {
@@ -570,6 +570,7 @@ public class Prebacaj: MonoBehaviour
                     // also set.
                     if (!isShotgun || specialGun.isSpecial)
                     {
+                        counter = 0;
                         HammerAttackSpec();
                         yield return new WaitForSeconds(delayedTime / 4);
                     }
@@ -962,8 +963,8 @@ public class Prebacaj: MonoBehaviour
     SmithBureRotate rotate;
 
     /// <summary>
-    /// Each revolver shot first turns rep 30 degrees and back over 0.2 s. Only then do the cylinder
-    /// animation and the shot effects run.
+    /// Each revolver shot first turns rep, if it has one, 30 degrees and back over 0.2 s. Only then
+    /// do the cylinder animation and the shot effects run.
     /// </summary>
     public virtual IEnumerator PlayAnimationFire()
     {
@@ -973,7 +974,8 @@ public class Prebacaj: MonoBehaviour
         rotateTo.eulerAngles = new Vector3(0, 0, 30);
         Quaternion rotateFrom = Quaternion.identity;
         rotateFrom.eulerAngles = new Vector3(0, 0, 0);
-        StartCoroutine(RotateObject(transform, rotateTo, rotateFrom, 0.2f));
+        if (rep != null)
+            StartCoroutine(RotateObject(transform, rotateTo, rotateFrom, 0.2f));
         yield return new WaitForSeconds(0.2f);
         revolver.animBure.Play("lrcbure1", 0, 0);
         anim[ImePuske + " fire"].speed = 1 / slider.value;
@@ -1018,7 +1020,8 @@ public class Prebacaj: MonoBehaviour
         Quaternion rotateFrom = Quaternion.identity;
         rotateFrom.eulerAngles = new Vector3(0, 0, 0);
         revolver.animBure.Play("lrcbure1", 0, 0);
-        StartCoroutine(RotateObject(transform, rotateTo, rotateFrom, 0.2f));
+        if (rep != null)
+            StartCoroutine(RotateObject(transform, rotateTo, rotateFrom, 0.2f));
         yield return new WaitForSeconds(0.1f);
          SmithPlayAnim.locked = true;
         notLoadedSound.Play();
@@ -1359,7 +1362,7 @@ public class Prebacaj: MonoBehaviour
         if (!isOptions)
         {
             if (modeOfFire == 3)
-                if (rep.transform.localPosition.x == repOffSet)
+                if (rep == null || rep.transform.localPosition.x == repOffSet)
                 {
                     if (isShotgun)
                     {
@@ -1379,7 +1382,7 @@ public class Prebacaj: MonoBehaviour
                         StartCoroutine(Shoot()); 
                 }
             if (modeOfFire == 2)
-                if (rep.transform.localPosition.x == repOffSet)
+                if (rep == null || rep.transform.localPosition.x == repOffSet)
                 {
                     if (isShotgun)
                     {

@@ -37,8 +37,8 @@ public class Reload : MonoBehaviour
         buttonReload = GameObject.Find("Canvas/status/button reload").GetComponent<Button>();
         buttonReload.onClick.AddListener(() => magazineClick());
 
-        // Zero rotation is the starting point for the first button rotate. After that, Animate
-        // reads it back from the current rotation.
+        // Zero rotation is the starting point for each first button rotate. Animate starts the
+        // return from the current rotation, then sets this back to zero.
         rotateFrom = Quaternion.Euler(new Vector3(0, 0, 0));
         
 
@@ -210,6 +210,7 @@ public class Reload : MonoBehaviour
             rotateFrom = setttings.MainObject.transform.rotation;
             rotateTo = Quaternion.Euler(new Vector3(0, 0, 0));
             StartCoroutine(Rotate(setttings.MainObject.transform, rotateFrom, rotateTo, 0.1f));
+            rotateFrom = rotateTo;
 
         }
 
@@ -221,8 +222,8 @@ public class Reload : MonoBehaviour
         if (setttings.scale == todoAction)
         {
             // onOffValue is static, so every Reload shares one scale state. Each change switches
-            // between 0.7 and 1.
-            if (Type.onOffValue == true)
+            // between 0.7 and 1, starting with 0.7 as the magazine comes out.
+            if (Type.onOffValue == false)
             {
                 setttings.MainObject.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             }

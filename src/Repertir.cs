@@ -81,6 +81,8 @@ public class Repertir : MonoBehaviour
 
 			rotateToOk = rOkFull.localRotation;
 			rotateFromOk = rOkEmpty.localRotation;
+			foreach (Transform t in new[] { rEmpty, rFull, rOkEmpty, rOkFull })
+				Destroy (t.gameObject);
 		}
 		// A special gun is cocked through Colt45Rep too, which plays this sound.
 		if (isColt45 || isSpecial) {
@@ -141,9 +143,7 @@ public class Repertir : MonoBehaviour
 		if (!isOptions) {
 
 			for (var i = 0; i < Input.touches.Length; i++) {
-				// The loop runs once per active touch but always reads the first touch, so with
-				// two fingers down the same touch is handled twice in one frame.
-				Touch touch = Input.touches [0];
+				Touch touch = Input.touches [i];
 				var ray = Camera.main.ScreenPointToRay (touch.position);
 				var hitFromRay = new RaycastHit ();
 				TouchPhase phase = touch.phase;
@@ -152,7 +152,7 @@ public class Repertir : MonoBehaviour
 					if (Physics.Raycast (ray, out hitFromRay, 1000) &&
 					    hitFromRay.collider.gameObject == this.gameObject) {
 						if (prebacaj.pistol.IsAtLastPosition == move) {
-							scrollDistanceX = transform.position.x;
+							scrollDistanceX = transform.localPosition.x - repOffSet;
 							scrollDeltaX = scrollDistanceX + repOffSet;
 							prebacaj.pistol.IsAtLastPosition = false;
 						}
@@ -287,8 +287,9 @@ public class Repertir : MonoBehaviour
 	public virtual void RevolverFinish() {
 		if (!isColt45) {
 			// Under the cocking angle the part springs back through prenesi; once it reaches it touch
-			// stays locked so the weapon remains cocked.
-			if (!(transform.rotation.eulerAngles.z >= HammerRotation)) {
+			// stays locked so the weapon remains cocked. One degree of tolerance, as the angle read
+			// back can fall just short of it.
+			if (!(transform.rotation.eulerAngles.z > HammerRotation-1)) {
 				StartCoroutine (prenesi ());
 				lockedTouch = false;
 				isTouching = false;
@@ -318,7 +319,7 @@ public class Repertir : MonoBehaviour
 
 	public void PistolFinish() {
 		if (hammer != null) {
-			if (!(hammer.transform.rotation.eulerAngles.z >= HammerRotation)) {
+			if (!(hammer.transform.rotation.eulerAngles.z > HammerRotation-1)) {
 				pistolHammerReset ();
 				lockedTouch = false;
 				isTouching = false;
@@ -386,7 +387,8 @@ public class Repertir : MonoBehaviour
 						ejectBullet.GetComponent<ParticleSystem> ().Play ();
 						firstTimeRep = false;
 						Prebacaj.readyToFire = false;
-						Prebacaj.countt -= 1;
+						if (!Prebacaj.ammo)
+							Prebacaj.countt -= 1;
 						text.text = "x " + Prebacaj.countt;
 					}
 				}
@@ -632,7 +634,8 @@ public class Repertir : MonoBehaviour
 						firstTimeRep = false;
 						bullet_in.SetActive (false);
 						Prebacaj.readyToFire = false;
-						Prebacaj.countt -= 1;
+						if (!Prebacaj.ammo)
+							Prebacaj.countt -= 1;
 						text.text = "x " + Prebacaj.countt;
 					}
 				}

@@ -254,10 +254,12 @@ public class SpecialGun : MonoBehaviour
 		Prebacaj.countt++;
 		text.text = ("x " + Prebacaj.countt.ToString());
 		bullet1.GetComponent<Animation>().Play("bullet1 load");
+		ejected1 = false;
 			
 		Prebacaj.countt++;
 		text.text = ("x " + Prebacaj.countt.ToString());
 		bullet2.GetComponent<Animation>().Play("bullet2 load");
+		ejected2 = false;
 		
 		yield return new WaitForSeconds(0.6f);
 		anim.Play("cev close");

@@ -364,7 +364,7 @@ public void IronRotate()
     IEnumerator CallSilencer(bool bValue)
 {
     yield return new WaitForSeconds(1f);
-    Prebacaj.isSuppressor = bValue;
+    Prebacaj.isSuppressor = bValue && IsSilencerOn;
 }
 /// <summary>
 /// Each step adds deltaTime/time, so time 0.5 gives 2 per second. Lerp clamps, so the last frame

@@ -297,4 +297,82 @@ public class Rules : Play
 		Assert.Equal(1, Engine.Count("particles explode"));
 		Assert.Equal(1, Engine.Count("plays AmmoShowLauncher"));
 	}
+
+	[Fact]
+	public void SpecialGunFiresOncePerCockInAutomaticMode()
+	{
+		Start(Gun.Special);
+		Prebacaj.modeOfFire = 3;
+		Engine.Drag(scene.rep, new Vector2(0f, -30f), 1);
+		scene.prebacaj.FireClick();
+		Engine.Wait(0.5f);
+		Assert.Equal("x 1", Label);
+		Assert.Equal(1, Engine.Count("sound sounds/fire"));
+	}
+
+	[Fact]
+	public void SpecialGunFullReloadLoadsAShellEjectedByHand()
+	{
+		Start(Gun.Special);
+		SpecialGun gun = scene.special;
+		Engine.Tap(gun.gameObject);
+		Engine.Tap(gun.bullet1);
+		Engine.Wait(1.1f);
+		Assert.Equal("x 1", Label);
+		scene.reloadButton.onClick.Invoke();
+		Engine.Wait(5f);
+		Assert.Equal("x 2", Label);
+		Engine.Tap(gun.gameObject);
+		Engine.Wait(1f);
+		Engine.Tap(gun.gameObject);
+		Engine.Wait(3f);
+		Assert.Equal("x 2", Label);
+		Assert.Equal(2, Engine.Count("plays cev close"));
+	}
+
+	[Fact]
+	public void RevolverWithoutAHammerFiresByTouch()
+	{
+		scene = new WeaponScene(Gun.Revolver);
+		scene.prebacaj.revolver.withHammer = false;
+		Engine.Wait(0.5f);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.Equal("x 4", Label);
+		Assert.Equal(1, Engine.Count("sound sounds/fire"));
+	}
+
+	[Fact]
+	public void AHammerPulledFullyBackStaysCockedAtAnyCockingAngle()
+	{
+		Start(Gun.Pistol);
+		scene.repertir.HammerRotation = 20f;
+		Engine.Drag(scene.rep, new Vector2(-30f, 0f), 3);
+		Engine.Wait(0.5f);
+		Assert.True(Prebacaj.nategnut);
+		Assert.Equal(20f, Z(scene.hammer), 3);
+		Start(Gun.Revolver);
+		scene.repertir.HammerRotation = 20f;
+		Engine.Drag(scene.rep, new Vector2(0f, -30f), 1);
+		Engine.Wait(0.5f);
+		Assert.True(Repertir.lockedTouch);
+	}
+
+	[Fact]
+	public void ASlideHeldOpenFollowsTheDragFromWhereItStands()
+	{
+		scene = new WeaponScene(Gun.Pistol);
+		scene.ok.GetComponent<GlobalTime>().Count = 1;
+		scene.rep.transform.localPosition = new Vector3(1f, 3f, 0f);
+		Engine.Wait(0.5f);
+		scene.repertir.ClickDetectTarget();
+		Engine.Wait(0.5f);
+		Engine.Tap(scene.ok);
+		Engine.Wait(0.5f);
+		Assert.True(scene.prebacaj.pistol.IsAtLastPosition);
+		Assert.Equal(0.9f, scene.rep.transform.localPosition.x, 3);
+		Engine.Touch(scene.rep, TouchPhase.Began);
+		Engine.Touch(scene.rep, TouchPhase.Moved, new Vector2(-3f, 0f));
+		Assert.Equal(0.8f, scene.rep.transform.localPosition.x, 3);
+	}
 }
