@@ -97,7 +97,6 @@ public class Prebacaj: MonoBehaviour
     public void Start()
     {
      
-        bool on = true;
         nategnut = false;
         isSuppressor = false;
         if (!Application.isEditor)
@@ -107,7 +106,7 @@ public class Prebacaj: MonoBehaviour
         }
         // Because && binds tighter than ||, this reads as (isPistol && withHammer) || isSpecial. A
         // special gun always looks up the hammer.
-        if (isPistol && pistol.withHammer == on || specialGun.isSpecial)
+        if (isPistol && pistol.withHammer || specialGun.isSpecial)
         {
             pistol.hammer = GameObject.FindGameObjectWithTag("hammer");
             pistol.IsAtLastPosition = false;
@@ -133,7 +132,7 @@ public class Prebacaj: MonoBehaviour
             repertirScript = rep.GetComponent<Repertir>();
             repOffSet = rep.transform.localPosition.x;
         }
-        else if(revolver.withHammer == on)
+        else if(revolver.withHammer)
         {
             // On a revolver with a hammer, the "rep" tag takes priority and the "hammer" tag is
             // the fallback.
@@ -263,7 +262,6 @@ public class Prebacaj: MonoBehaviour
     }
     public void Update()
     {
-        bool qd = true;
         if (shake)
         {
             // Get Input for axis
@@ -291,7 +289,7 @@ public class Prebacaj: MonoBehaviour
         {
             // Repertir input and isFired follow the fire animation, so the slide cannot be worked
             // while the gun is firing.
-            if (anim.isPlaying == qd)
+            if (anim.isPlaying)
             {
                 Repertir.isOptions = true;
                 isFired = true;
@@ -387,14 +385,14 @@ public class Prebacaj: MonoBehaviour
                     case TouchPhase.Ended:
                         // TouchPhase.Ended and TouchPhase.Canceled both release the touch lock, so
                         // a cancelled touch leaves no stuck state.
-                        if (isTouching == qd)
+                        if (isTouching)
                         {
                             FinishHim();
                             isTouching = false;
                         }
                         break;
                     case TouchPhase.Canceled:
-                        if (isTouching == qd)
+                        if (isTouching)
                         {
                         
                             FinishHim();
@@ -412,7 +410,6 @@ public class Prebacaj: MonoBehaviour
 
     public virtual IEnumerator Shoot()
     {
-        bool qd = true;
         // The slider scales the whole firing cycle: the animation speed is its inverse and the
         // cooldown is proportional to it. For example, with slider 0.5 and delayedTimeMain 0.4,
         // the animation runs at speed 2 and the cooldown is 0.2 s.
@@ -424,14 +421,14 @@ public class Prebacaj: MonoBehaviour
         {
             if (counter > delayedTime)
             {
-                if (readyToFire == qd)
+                if (readyToFire)
                 {
                     isOptions = true;
                     // A non-shotgun cycles its slide automatically. A shotgun is left not ready
                     // until it is pumped by hand through Repertir.
                     if (!isShotgun)
                     {
-                        if (pistol.withHammer == qd)
+                        if (pistol.withHammer)
                         {
                             HammerAttack();
                             // The hammer falls first, and the slide starts moving a quarter of the
@@ -460,7 +457,7 @@ public class Prebacaj: MonoBehaviour
                     }
                     else
                     anim.Play(ImePuske + " fire");
-                    if (vibrate == qd && Application.isEditor == false)
+                    if (vibrate && Application.isEditor == false)
                         jo.Call("Vibrate", 50);
                     fireSound.pitch = 1 / slider.value;
                     fireSoundSuppressed.pitch = 1 / slider.value;
@@ -488,7 +485,7 @@ public class Prebacaj: MonoBehaviour
                         }
 
                     }
-                    if (smoke == qd)
+                    if (smoke)
                     {
                         smokeParticle.GetComponent<ParticleSystem>().playbackSpeed = (1 / slider.value) * 2;
                         smokeParticle.GetComponent<ParticleSystem>().Play();
@@ -538,7 +535,7 @@ public class Prebacaj: MonoBehaviour
 
                 }
                 // The chamber indicator always ends up matching readyToFire after a shot attempt.
-                if (readyToFire == qd)
+                if (readyToFire)
                     bullet_in.SetActive(true);
                 else
                     bullet_in.SetActive(false);
@@ -557,14 +554,13 @@ public class Prebacaj: MonoBehaviour
 
     public virtual IEnumerator ShotSpec()
     {
-        bool  qd = true;
         anim[ImePuske + " fire"].speed = 1 / slider.value;
         delayedTime = myglobalTime.delayedTimeMain * slider.value;
         if (countt != 0)
         {
             if (counter > delayedTime)
             {
-                if (readyToFire == qd)
+                if (readyToFire)
                 {
                     // Special guns always drop the hammer before firing, even when isShotgun is
                     // also set.
@@ -590,7 +586,7 @@ public class Prebacaj: MonoBehaviour
                     }
                     else
                         anim.Play(ImePuske + " fire");
-                    if (vibrate == qd && Application.isEditor == false)
+                    if (vibrate && Application.isEditor == false)
                         jo.Call("Vibrate", 50);
                     fireSound.pitch = 1 / slider.value;
                     fireSoundSuppressed.pitch = 1 / slider.value;
@@ -609,7 +605,7 @@ public class Prebacaj: MonoBehaviour
                         smokeParticle.transform.localPosition = new Vector3(smokeStartPos.x, smokeStartPos.y, smokeStartPos.z + pomerajSmoke);
 
                     }
-                    if (smoke == qd)
+                    if (smoke)
                     {
                         smokeParticle.GetComponent<ParticleSystem>().playbackSpeed = (1 / slider.value) * 2;
                         smokeParticle.GetComponent<ParticleSystem>().Play();
@@ -663,7 +659,7 @@ public class Prebacaj: MonoBehaviour
                     }
 
                 }
-                if (readyToFire == qd)
+                if (readyToFire)
                     bullet_in.SetActive(true);
                 else
                     bullet_in.SetActive(false);
@@ -689,7 +685,6 @@ public class Prebacaj: MonoBehaviour
     public virtual IEnumerator DisableSprite()
     {
 
-        bool vv = true;
         // A revolver's cooldown is half of the other guns'. For example, with delayedTimeMain 0.6
         // and slider 1 it is 0.3 s.
         delayedTime = myglobalTime.delayedTimeMain* slider.value/2;
@@ -716,7 +711,7 @@ public class Prebacaj: MonoBehaviour
                         {
                             // Each fireN flag lets its chamber fire once. EjectBarrell sets all of
                             // them back to true.
-                            if (fire2 == vv)
+                            if (fire2)
                             {
                                 fire2 = false;
                                 if (revolver.RotationImage)
@@ -771,7 +766,7 @@ public class Prebacaj: MonoBehaviour
                         }
                         else
                         {
-                            if (fire3 == vv)
+                            if (fire3)
                             {
                                 fire3 = false;
                                 if (revolver.RotationImage)
@@ -820,7 +815,7 @@ public class Prebacaj: MonoBehaviour
                         }
                         else
                         {
-                            if (fire4 == vv)
+                            if (fire4)
                             {
                                 fire4 = false;
                                 if (revolver.RotationImage)
@@ -866,7 +861,7 @@ public class Prebacaj: MonoBehaviour
                         }
                         else
                         {
-                            if (fire5 == vv)
+                            if (fire5)
                             {
                                 fire5 = false;
                                 if (revolver.RotationImage)
@@ -920,7 +915,7 @@ public class Prebacaj: MonoBehaviour
                         }
                         else
                         {
-                            if (fire1 == vv)
+                            if (fire1)
                             {
                                 fire1 = false;
                                 if (revolver.RotationImage)
@@ -968,7 +963,6 @@ public class Prebacaj: MonoBehaviour
     /// </summary>
     public virtual IEnumerator PlayAnimationFire()
     {
-        bool  qd = true;
         SmithPlayAnim.locked = true;
         Quaternion rotateTo = Quaternion.identity;
         rotateTo.eulerAngles = new Vector3(0, 0, 30);
@@ -986,7 +980,7 @@ public class Prebacaj: MonoBehaviour
         } else {
             anim.Play(ImePuske + " fire");
         }
-        if (vibrate == qd && Application.isEditor == false)
+        if (vibrate && Application.isEditor == false)
             jo.Call("Vibrate", 50);
         fireSound.pitch = 1 / slider.value;
         fireSoundSuppressed.pitch = 1 / slider.value;
@@ -999,7 +993,7 @@ public class Prebacaj: MonoBehaviour
             fireSoundSuppressed.PlayOneShot(fireSoundSuppressed.clip, 1.0f);
             smokeParticle.transform.localPosition = new Vector3(smokeStartPos.x, smokeStartPos.y, smokeStartPos.z + pomerajSmoke);
         }
-        if (smoke == qd) {
+        if (smoke) {
             smokeParticle.GetComponent<ParticleSystem>().playbackSpeed = (1 / slider.value) * 2;
             smokeParticle.GetComponent<ParticleSystem>().Play();
         }
@@ -1041,7 +1035,6 @@ public class Prebacaj: MonoBehaviour
 
     public virtual IEnumerator TranslateRep(UnityEngine.Transform repTransfrom, Vector3 startPosR, Vector3 endPosR, float time)
     {
-        bool  qd = true;
         float i = 0;
 
         BulletPrefab.GetComponent<MeshRenderer> ().enabled = false;
@@ -1068,7 +1061,7 @@ public class Prebacaj: MonoBehaviour
        
         // After the last round a pistol's slide does not return. It moves a further 0.2 back and
         // stays locked open.
-        if (countt == 0 && isPistol == qd)
+        if (countt == 0 && isPistol)
         {
             
             i = 0;
@@ -1235,8 +1228,7 @@ public class Prebacaj: MonoBehaviour
     /// </summary>
     public virtual IEnumerator RotateObject(Transform thisTransform, Quaternion startPos, Quaternion endPos, float time)
     {
-        bool  qd = true;
-        if (Repertir.lockedTouch == qd)
+        if (Repertir.lockedTouch)
         {
             float counter = 0;
             float rate = 1.0f / time * 2;
@@ -1281,7 +1273,6 @@ public class Prebacaj: MonoBehaviour
     /// </summary>
     public virtual IEnumerator RotateObjectPistol(Transform thisTransform, Quaternion startPos, Quaternion endPos, float time)
     {
-        bool  qd = true;
         float counter = 0;
         float rate = 1.0f / time * 2;
         while (counter < 1.0f)
@@ -1290,7 +1281,7 @@ public class Prebacaj: MonoBehaviour
             thisTransform.transform.rotation = Quaternion.Lerp(startPos, endPos, counter);
             yield return null;
         }  
-        if(specialGun.isSpecial || countt == 0 || magOut == qd)
+        if(specialGun.isSpecial || countt == 0 || magOut)
         {
             yield break;
         }

@@ -198,8 +198,7 @@ public class Reload : MonoBehaviour
 
     public IEnumerator Animate()
     {
-        bool todoAction = true;
-        if (setttings.rotate == todoAction)
+        if (setttings.rotate)
         {
 
             // The button turns by -animationValue degrees about Z over 0.1 s. After a 0.4 s wait
@@ -214,12 +213,12 @@ public class Reload : MonoBehaviour
 
         }
 
-        if (setttings.translate == todoAction)
+        if (setttings.translate)
         {
             Log("translate");
         }
 
-        if (setttings.scale == todoAction)
+        if (setttings.scale)
         {
             // onOffValue is static, so every Reload shares one scale state. Each change switches
             // between 0.7 and 1, starting with 0.7 as the magazine comes out.
@@ -235,7 +234,7 @@ public class Reload : MonoBehaviour
             Type.onOffValue = !Type.onOffValue;
         }
 
-        if (setttings.OnOff == todoAction)
+        if (setttings.OnOff)
         {
             StartCoroutine(OnOff());
         }

@@ -138,8 +138,6 @@ public class Repertir : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{
-		bool move = true;
-
 		if (!isOptions) {
 
 			for (var i = 0; i < Input.touches.Length; i++) {
@@ -151,7 +149,7 @@ public class Repertir : MonoBehaviour
 				case TouchPhase.Began:
 					if (Physics.Raycast (ray, out hitFromRay, 1000) &&
 					    hitFromRay.collider.gameObject == this.gameObject) {
-						if (prebacaj.pistol.IsAtLastPosition == move) {
+						if (prebacaj.pistol.IsAtLastPosition) {
 							scrollDistanceX = transform.localPosition.x - repOffSet;
 							scrollDeltaX = scrollDistanceX + repOffSet;
 							prebacaj.pistol.IsAtLastPosition = false;
@@ -174,7 +172,7 @@ public class Repertir : MonoBehaviour
 									scrollDistanceX = Mathf.Clamp (scrollDistanceX + scrollDeltaX * Time.deltaTime * 2f, -horizontalLimit, 0f);
 									var newPos = scrollDistanceX + repOffSet;
 									transform.localPosition = transform.localPosition = new Vector3 (newPos, transform.localPosition.y, transform.localPosition.z);
-									if (isPistol == move && withHammer == move) {
+									if (isPistol && withHammer) {
 										// The hammer follows the drag only until its z angle
 										// reaches HammerRotation, where the drag's clamp stops
 										// it; from there it is treated as cocked and left alone.
@@ -218,7 +216,7 @@ public class Repertir : MonoBehaviour
 				case TouchPhase.Ended:
 					// isTouching stays set until a finish routine clears it, so a release on a
 					// shotgun never ends the stroke here.
-					if (isTouching == move && !isShotgun) {
+					if (isTouching && !isShotgun) {
 						if (!isRevolver && !isSpecial) {
 							FinishHim ();
 							isTouching = false;
@@ -244,7 +242,7 @@ public class Repertir : MonoBehaviour
 					}
 					break;
 				case TouchPhase.Canceled:
-					if (isTouching == move && !isShotgun) {
+					if (isTouching && !isShotgun) {
 						if (!isRevolver && !isSpecial) {
 							FinishHim ();
 							isTouching = false;
@@ -331,12 +329,10 @@ public class Repertir : MonoBehaviour
 		}
 	}
 	public void pistolHammerReset() {
-		bool move = true;
-
 		float time = 0;
 		// The hammer only animates back when the slide is held in its rear position; otherwise
 		// time is 0 and the rate becomes infinite, so it snaps to zero at once.
-		if (prebacaj.pistol.IsAtLastPosition == move)
+		if (prebacaj.pistol.IsAtLastPosition)
 			time = Prebacaj.delayedTime / 2;
 		Quaternion startPos = Quaternion.identity;
 		Quaternion endPos = Quaternion.identity;
@@ -361,8 +357,6 @@ public class Repertir : MonoBehaviour
 
 	public void DetectTargetPos ()
 	{
-		bool move = true;
-
 		// ubacivanjePos is the travel from rest at which the pull counts as complete; repPullBool
 		// makes the pull sounds and ejection fire only once per stroke until the release resets
 		// it.
@@ -377,7 +371,7 @@ public class Repertir : MonoBehaviour
 						bullet_in.SetActive (true);
 					}
 				} else {
-					if (bullet.activeSelf == move) {
+					if (bullet.activeSelf) {
 						bullet.SetActive (false);
 						bullet_in.SetActive (false);
 						// Particle playback speed is the inverse of the slider value, so a slider
@@ -394,7 +388,7 @@ public class Repertir : MonoBehaviour
 				}
 				// firstTimeRep is set after the first successful pull, so a round is ejected and
 				// counted only on later pulls, when a live round already sits in the chamber.
-				if (firstTimeRep == move && !outMagazin && Prebacaj.countt != 0) {
+				if (firstTimeRep && !outMagazin && Prebacaj.countt != 0) {
 					bullet.SetActive (false);
 					bullet_in.SetActive (false);
 					ejectBullet.GetComponent<ParticleSystem> ().playbackSpeed = 1/prebacaj.sliderValue();;
@@ -412,7 +406,7 @@ public class Repertir : MonoBehaviour
 //				Shotgun Pull
 				repRealeaseBool = false;
 				repPull.Play ();
-				if (firstTimeRep == move && Prebacaj.countt != 0) {
+				if (firstTimeRep && Prebacaj.countt != 0) {
 					if (!Prebacaj.isFired) {
 						bullet.SetActive (false);
 						bullet_in.SetActive (false);
@@ -441,7 +435,7 @@ public class Repertir : MonoBehaviour
 		// Chambering happens on the way back: once the slide returns past the eject point after a
 		// pull, with rounds left, not empty-fired out of the magazine and fire mode not 1, the
 		// bullet is shown and slid up from bstartPos to bEndPos.
-		if (!bullet.activeSelf && transform.localPosition.x >= -ubacivanjePos && repPullBool == move && Prebacaj.countt != 0 && repPullBool == move && !outMagazin && Prebacaj.modeOfFire != 1) {
+		if (!bullet.activeSelf && transform.localPosition.x >= -ubacivanjePos && repPullBool && Prebacaj.countt != 0 && !outMagazin && Prebacaj.modeOfFire != 1) {
 			bullet.SetActive (true);
 			StartCoroutine (BulletIn (bullet.transform, bstartPos, bEndPos, 0.3f));
 		}
@@ -465,11 +459,10 @@ public class Repertir : MonoBehaviour
 
 	public void FinishHim ()
 	{
-		bool move = true;
 		float time = Prebacaj.delayedTime / 2;
 		// If the release happens before the slide passed the eject point on its way back, the
 		// round is chambered here, taking half of the return time.
-		if (!bullet.activeSelf && !outMagazin && Prebacaj.countt != 0 && repPullBool == move && Prebacaj.modeOfFire != 1) {
+		if (!bullet.activeSelf && !outMagazin && Prebacaj.countt != 0 && repPullBool && Prebacaj.modeOfFire != 1) {
 			bullet.SetActive (true);
 			bullet_in.SetActive (true);
 			StartCoroutine (BulletIn (bullet.transform, bstartPos, bEndPos, time / 2));
@@ -508,7 +501,6 @@ public class Repertir : MonoBehaviour
 
 	public IEnumerator MoveObject (Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		bool move = true;
 		float i = 0.0f;
 		// Both the static and the Prebacaj options flags stay set during the return, which blocks
 		// Update and taps until the slide rests.
@@ -521,7 +513,7 @@ public class Repertir : MonoBehaviour
 			yield return null;
 		}
 
-		if (repPullBool == move)
+		if (repPullBool)
 			repRealease.Play ();
 		repPullBool = false;
 		scrollDistanceX = 0;
@@ -584,7 +576,6 @@ public class Repertir : MonoBehaviour
 
 	public IEnumerator CMoveObject (Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		bool move = true;
 		float i = 0.0f;
 
 		// A tap while the slide is away from rest marks it as held back and clears readiness, so
@@ -627,7 +618,7 @@ public class Repertir : MonoBehaviour
 						Prebacaj.readyToFire = true;
 					}
 				} else {
-					if (bullet.activeSelf == move) {
+					if (bullet.activeSelf) {
 						bullet.SetActive (false);
 						ejectBullet.GetComponent<ParticleSystem> ().playbackSpeed = 1;
 						ejectBullet.GetComponent<ParticleSystem> ().Play ();
@@ -639,7 +630,7 @@ public class Repertir : MonoBehaviour
 						text.text = "x " + Prebacaj.countt;
 					}
 				}
-				if (firstTimeRep == move && !outMagazin && Prebacaj.countt != 0) {
+				if (firstTimeRep && !outMagazin && Prebacaj.countt != 0) {
 					bullet.SetActive (false);
 					ejectBullet.GetComponent<ParticleSystem> ().playbackSpeed = 1;
 					ejectBullet.GetComponent<ParticleSystem> ().Play ();

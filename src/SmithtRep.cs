@@ -62,7 +62,6 @@ public class SmithtRep : MonoBehaviour
 
 	
 
-		bool alo = true;
 
         foreach(var touch in Input.touches)
         {
@@ -105,7 +104,7 @@ public class SmithtRep : MonoBehaviour
 						burenceAnimator.SetInteger("bure",1);
 						// rotateWhell clears canPlay, so readyToFire is set at most once until
 						// canPlay is set true again.
-						if(canPlay == alo)
+						if(canPlay)
 						{
 							rotateWhell();
 							SmithPreb.readyToFire = true;

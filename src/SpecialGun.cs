@@ -126,7 +126,6 @@ public class SpecialGun : MonoBehaviour
 	}
 	 public IEnumerator PlayAnim()	
 	 {
-		 bool var = true; 
 		 if(!isOn)
 		 {	
 			 anim.Play("cev open");
@@ -134,11 +133,11 @@ public class SpecialGun : MonoBehaviour
 			 Prebacaj.isOptions = true;
 			 isOn = true;
 		 }else
-			if(ejected1 == var || ejected2 == var)
+			if(ejected1 || ejected2)
 			{
 				if(!isFinished1)
 				yield return new WaitForSeconds(1.2f);
-				if(ejected1 == var)
+				if(ejected1)
 				{
 				Prebacaj.countt++;
 				text.text = ("x " + Prebacaj.countt.ToString());
@@ -148,7 +147,7 @@ public class SpecialGun : MonoBehaviour
 				
 				if(!isFinished2)
 				yield return new WaitForSeconds(0.7f);
-				if(ejected2 == var)
+				if(ejected2)
 				{
 				Prebacaj.countt++;
 				text.text = ("x " + Prebacaj.countt.ToString());
