@@ -17,11 +17,11 @@ public class ButtonInteractable : MonoBehaviour
 		// PrefsBroj 0 unlocks on first run.
 		if (PlayerPrefs.GetInt(imepuske) == PrefsBroj)
 		{
-			int e = 0;
-			while (e < buttons.Length)
+			int i = 0;
+			while (i < buttons.Length)
 			{
-				buttons[e].interactable = true;
-				e++;
+				buttons[i].interactable = true;
+				i++;
 			}
 			@bool = false;
 		}
@@ -34,21 +34,21 @@ public class ButtonInteractable : MonoBehaviour
 	{
 		if (@bool == true)
 		{
-			int e = 0;
-			while (e < buttons.Length)
+			int i = 0;
+			while (i < buttons.Length)
 			{
-				buttons[e].interactable = true;
-				e++;
+				buttons[i].interactable = true;
+				i++;
 			}
 			@bool = false;
 		}
 		else
 		{
-			int s = 0;
-			while (s < buttons.Length)
+			int i = 0;
+			while (i < buttons.Length)
 			{
-				buttons[s].interactable = false;
-				s++;
+				buttons[i].interactable = false;
+				i++;
 			}
 			@bool = true;
 		}

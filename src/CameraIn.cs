@@ -28,26 +28,24 @@ public class CameraIn : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		int e = 0;
+		int i = 0;
 		// Rays are cast from the "camera options" camera, not the main camera, so only colliders
 		// it sees can trigger zoom.
-		while (e < Input.touches.Length)
+		while (i < Input.touches.Length)
 		{
-			Touch s = Input.touches[e];
-			Ray x = CamButtons.ScreenPointToRay(s.position);
-			RaycastHit y = default(RaycastHit);
-			RaycastHit z = y;
-			if (Physics.Raycast(x, out z, 1000) && z.collider.gameObject == gameObject)
+			Touch touch = Input.touches[i];
+			Ray ray = CamButtons.ScreenPointToRay(touch.position);
+			RaycastHit hit = default(RaycastHit);
+			if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject)
 			{
-				TouchPhase touchPhase = s.phase;
 				// disableM blocks new taps for half a second after each zoom starts, so one tap
 				// cannot start two overlapping zooms.
-				if (touchPhase == TouchPhase.Began && !disableM)
+				if (touch.phase == TouchPhase.Began && !disableM)
 				{
 					StartCoroutine(zoom());
 				}
 			}
-			e++;
+			i++;
 		}
 	}
 	public virtual void mZoom()

@@ -78,11 +78,11 @@ public class CustomizePopUp : MonoBehaviour
 				repertir.DisableTouch(false);
 			}
 			roatateok.DisableTouch(false);
-			int s = 0;
-			while (s < gms.Length)
+			int i = 0;
+			while (i < gms.Length)
 			{
-				gms[s].SetActive(true);
-				s++;
+				gms[i].SetActive(true);
+				i++;
 			}
 			// An ad can only follow closing the panel, never opening it.
 			AD();

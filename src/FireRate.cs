@@ -52,22 +52,20 @@ public class FireRate : MonoBehaviour
 		{
 			return;
 		}
-		int e = 0;
-		while (e < Input.touches.Length)
+		int i = 0;
+		while (i < Input.touches.Length)
 		{
-			Touch s = Input.touches[e];
-			Ray x = Camera.main.ScreenPointToRay(s.position);
-			RaycastHit y = default(RaycastHit);
-			RaycastHit z = y;
-			if (Physics.Raycast(x, out z, 1000) && z.collider.gameObject == gameObject)
+			Touch touch = Input.touches[i];
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
+			RaycastHit hit = default(RaycastHit);
+			if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject)
 			{
-				TouchPhase touchPhase = s.phase;
-				if (touchPhase == TouchPhase.Began)
+				if (touch.phase == TouchPhase.Began)
 				{
 					SetMode();
 				}
 			}
-			e++;
+			i++;
 		}
 	}
 	public virtual void SetMode()

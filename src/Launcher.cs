@@ -30,26 +30,23 @@ public class Launcher : MonoBehaviour
 		int i = 0;
 		while (i < Input.touches.Length)
 		{
-			Touch s = Input.touches[i];
-			Ray x = Camera.main.ScreenPointToRay(s.position);
-			RaycastHit y = default(RaycastHit);
-			RaycastHit z = y;
+			Touch touch = Input.touches[i];
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
+			RaycastHit hit = default(RaycastHit);
 			// A single tap can fire, through the body or the trigger, and load, through the ammo
 			// collider, if either collider is hit.
-			if (Physics.Raycast(x, out z, 1000))
+			if (Physics.Raycast(ray, out hit, 1000))
 			{
-				if (z.collider.gameObject == gameObject || z.collider.gameObject == okidac.gameObject)
+				if (hit.collider.gameObject == gameObject || hit.collider.gameObject == okidac.gameObject)
 				{
-					TouchPhase phase = s.phase;
-					if (phase == TouchPhase.Began)
+					if (touch.phase == TouchPhase.Began)
 					{
 						StartCoroutine(Fire());
 					}
 				}
-				if (z.collider.gameObject == AmmunitionColider.gameObject)
+				if (hit.collider.gameObject == AmmunitionColider.gameObject)
 				{
-					TouchPhase phase2 = s.phase;
-					if (phase2 == TouchPhase.Began)
+					if (touch.phase == TouchPhase.Began)
 					{
 						TestAnimClone();
 					}
@@ -65,8 +62,7 @@ public class Launcher : MonoBehaviour
 		if (isLoaded)
 		{
 			isLoaded = false;
-			Animation animation = null;
-			animation = Camera.main.GetComponent<Animation>();
+			Animation animation = Camera.main.GetComponent<Animation>();
 			animation.Play("LauncherFire");
 			yield return new WaitForSeconds(1f);
 			for (int i = 0; i < particleSystemExplode.Length; i++)
@@ -75,8 +71,7 @@ public class Launcher : MonoBehaviour
 			}
 			yield return new WaitForSeconds(2f);
 			AmmunitionColider.SetActive(true);
-			Animation animation2 = null;
-			animation2 = AmmunitionColider.GetComponent<Animation>();
+			Animation animation2 = AmmunitionColider.GetComponent<Animation>();
 			animation2.Play("AmmoShowLauncher");
 		}
 	}
@@ -86,13 +81,12 @@ public class Launcher : MonoBehaviour
 		if (delay == true && !isLoaded)
 		{
 			delay = false;
-			Animation animation = null;
 			AmmunitionColider.SetActive(false);
 			// The shell clone is removed after 4.03 s.
-			Transform transform = UnityEngine.Object.Instantiate(shellPrefab, point.position, point.rotation) as Transform;
-			animation = transform.GetComponent<Animation>();
+			Transform shell = UnityEngine.Object.Instantiate(shellPrefab, point.position, point.rotation) as Transform;
+			Animation animation = shell.GetComponent<Animation>();
 			animation.Play("launcherAmmoIn");
-			UnityEngine.Object.Destroy(transform.gameObject, 4.03f);
+			UnityEngine.Object.Destroy(shell.gameObject, 4.03f);
 			// isLoaded turns true at once, so Fire can run before the load animation finishes.
 			isLoaded = true;
 			StartCoroutine(myWait());

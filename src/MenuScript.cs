@@ -59,11 +59,11 @@ public class MenuScript : MonoBehaviour
 			buttonBuild.interactable = false;
 			isOn = true;
 			anim.Play("menu open");
-			int s = 0;
-			while (s < gms.Length)
+			int i = 0;
+			while (i < gms.Length)
 			{
-				gms[s].SetActive(false);
-				s++;
+				gms[i].SetActive(false);
+				i++;
 			}
 		}
 	}

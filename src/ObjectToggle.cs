@@ -42,16 +42,14 @@ public class ObjectToggle : MonoBehaviour
 		int i = 0;
 		while (i < Input.touches.Length)
 		{
-			Touch s = Input.touches[i];
-			Ray x = Camera.main.ScreenPointToRay(s.position);
-			RaycastHit y = default(RaycastHit);
-			RaycastHit z = y;
+			Touch touch = Input.touches[i];
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
+			RaycastHit hit = default(RaycastHit);
 			// Only a hit on item1's collider counts, not this object's own collider.
-			if (Physics.Raycast(x, out z, 1000) && z.collider.gameObject == item1.gameObject)
+			if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == item1.gameObject)
 			{
-				TouchPhase phase = s.phase;
 				// Taps are ignored while options are open and for 0.6 s after each toggle.
-				if (phase == TouchPhase.Began && !Prebacaj.isOptions && !disableM)
+				if (touch.phase == TouchPhase.Began && !Prebacaj.isOptions && !disableM)
 				{
 					if (!RotationType)
 					{

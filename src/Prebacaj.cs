@@ -272,11 +272,11 @@ public class Prebacaj: MonoBehaviour
             // This is the length of the acceleration vector, which Unity reports in units of g. A
             // resting device therefore reads about 1, and that is compared against
             // kEraseAccelerationThreshold.
-            var sqrMagnitude = Mathf.Sqrt(x * x + y * y + z * z);
+            var magnitude = Mathf.Sqrt(x * x + y * y + z * z);
             // Shake-to-fire is blocked while isOptions is set, the same as touch firing. Each
             // frame above the threshold starts a new shot attempt, and the cooldown in Shoot is
             // what limits them.
-            if (sqrMagnitude >= kEraseAccelerationThreshold && !isOptions)
+            if (magnitude >= kEraseAccelerationThreshold && !isOptions)
             {
                 if (revolver.isRevolver)
                 StartCoroutine(DisableSprite());
@@ -284,7 +284,7 @@ public class Prebacaj: MonoBehaviour
                 StartCoroutine(Shoot()); 
             }
         }
-        int objetcId = 0;
+        int fingerId = 0;
         if (!isOptions)
         {
             // Repertir input and isFired follow the fire animation, so the slide cannot be worked
@@ -309,12 +309,12 @@ public class Prebacaj: MonoBehaviour
                 {
                   
                     
-                    objetcId = currentTouch.fingerId;
+                    fingerId = currentTouch.fingerId;
                  
                     
                     // The touch counts only when it is not over a UI element and the ray hits this
                     // object's own collider.
-                    if (EventSystem.current.IsPointerOverGameObject(objetcId) == false && hit.collider.gameObject == gameObject)
+                    if (EventSystem.current.IsPointerOverGameObject(fingerId) == false && hit.collider.gameObject == gameObject)
                     {
                         isTouching = true;
 
@@ -355,7 +355,7 @@ public class Prebacaj: MonoBehaviour
                 switch (currentTouch.phase)
                 {
                     case TouchPhase.Began:
-                        if (Physics.Raycast(ray, out hit, 1000) && EventSystem.current.IsPointerOverGameObject(objetcId) == false && hit.collider.gameObject == gameObject)
+                        if (Physics.Raycast(ray, out hit, 1000) && EventSystem.current.IsPointerOverGameObject(fingerId) == false && hit.collider.gameObject == gameObject)
                         {
                             PlayEmptyOnce = true;
                              if (modeOfFire == 2)

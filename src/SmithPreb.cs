@@ -27,8 +27,8 @@ public class SmithPreb : MonoBehaviour
 		foreach (var touch in Input.touches)
 		{
 			Ray ray = Camera.main.ScreenPointToRay (touch.position);
-			RaycastHit dh = new RaycastHit ();
-			if (touch.phase == TouchPhase.Began && readyToFire && Physics.Raycast (ray, out dh, 1000) && dh.collider.gameObject == gameObject)
+			RaycastHit hit = new RaycastHit ();
+			if (touch.phase == TouchPhase.Began && readyToFire && Physics.Raycast (ray, out hit, 1000) && hit.collider.gameObject == gameObject)
 			{
 				anim.Play ("SmithHammer");
 				fireSound.Play ();

@@ -67,7 +67,7 @@ public class SmithtRep : MonoBehaviour
         {
 
 			Ray ray = Camera.main.ScreenPointToRay (touch.position);
-			RaycastHit dh = new RaycastHit();
+			RaycastHit hit = new RaycastHit();
             switch(touch.phase)
             {
 				case TouchPhase.Began:
@@ -76,7 +76,7 @@ public class SmithtRep : MonoBehaviour
 				break;
 
 				case TouchPhase.Moved:
-				if (Physics.Raycast (ray, out dh, 1000) && dh.collider != null && dh.collider.gameObject != null && dh.collider.gameObject == gameObject && !lockedTouch) 
+				if (Physics.Raycast (ray, out hit, 1000) && hit.collider != null && hit.collider.gameObject != null && hit.collider.gameObject == gameObject && !lockedTouch) 
 				{
 					(RealBure.GetComponent(typeof(SmithPlayAnim)) as SmithPlayAnim).enabled=false;
 					(okCollider.GetComponent(typeof(SmithPreb)) as SmithPreb).enabled = false;
@@ -89,14 +89,12 @@ public class SmithtRep : MonoBehaviour
 					// +clampedz, so the two tilt in mirrored directions.
 					Vector3 helpVR = new Vector3 (rr.x, rr.y, -clampedz);
 					Quaternion helpQuat = targetItem.transform.rotation;
-					Quaternion tt;
 					helpQuat.eulerAngles = helpVR;
-					targetItem.transform.rotation = tt = helpQuat;
+					targetItem.transform.rotation = helpQuat;
 					Vector3 helpVROk = new Vector3 (rr.x, rr.y, clampedz);
 					Quaternion helpQuatOk = ok.transform.rotation;
-					Quaternion cd;
 					helpQuatOk.eulerAngles = helpVROk;
-					ok.transform.rotation = cd = helpQuatOk;
+					ok.transform.rotation = helpQuatOk;
 					// Past 10 degrees the barrel starts, but only while "bure" is still 0. That
 					// makes the trigger fire once per drag rather than every frame.
 					if (transform.rotation.eulerAngles.z >= 10 && burenceAnimator.GetInteger("bure") == 0) 

@@ -58,8 +58,7 @@ public class SpecialGun : MonoBehaviour
 		{
 			Touch touch = Input.touches[i];
 			Ray ray = Camera.main.ScreenPointToRay(touch.position);
-			var aa = new RaycastHit();
-			var hitInfo = aa;
+			var hitInfo = new RaycastHit();
 			if(Physics.Raycast(ray, out hitInfo, 1000))
 			{	
 			

@@ -27,14 +27,12 @@ public class lightsOnOff : MonoBehaviour
 		int i = 0;
 		while (i < Input.touches.Length)
 		{
-			Touch s = Input.touches[i];
-			Ray x = Camera.main.ScreenPointToRay(s.position);
-			RaycastHit y = default(RaycastHit);
-			RaycastHit z = y;
-			if (Physics.Raycast(x, out z, 1000) && z.collider.gameObject == gameObject)
+			Touch touch = Input.touches[i];
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
+			RaycastHit hit = default(RaycastHit);
+			if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject)
 			{
-				TouchPhase phase = s.phase;
-				if (phase == TouchPhase.Began && !Prebacaj.isOptions && !disableM)
+				if (touch.phase == TouchPhase.Began && !Prebacaj.isOptions && !disableM)
 				{
 					// With a secondButton set, the two buttons and the light are toggled by their
 					// active states and isOn is left alone.

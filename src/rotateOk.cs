@@ -20,23 +20,23 @@ public class rotateOk : MonoBehaviour
 		{
 			return;
 		}
-		int e = 0;
-		while (e < Input.touches.Length)
+		int i = 0;
+		while (i < Input.touches.Length)
 		{
-			Touch s = Input.touches[e];
-			Ray x = Camera.main.ScreenPointToRay(s.position);
-			RaycastHit z = default(RaycastHit);
-			if (s.phase == TouchPhase.Began && Physics.Raycast(x, out z, 1000) && z.collider.gameObject == gameObject)
+			Touch touch = Input.touches[i];
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
+			RaycastHit hit = default(RaycastHit);
+			if (touch.phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject)
 			{
 				isTouching = true;
 				transform.localRotation = startRotation * Quaternion.Euler(new Vector3(0f, 0f, angle));
 			}
-			else if (isTouching && (s.phase == TouchPhase.Ended || s.phase == TouchPhase.Canceled))
+			else if (isTouching && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled))
 			{
 				isTouching = false;
 				transform.localRotation = startRotation;
 			}
-			e++;
+			i++;
 		}
 	}
 	public virtual void DisableTouch(bool setBool)
