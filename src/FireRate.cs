@@ -71,10 +71,9 @@ public class FireRate : MonoBehaviour
 	public virtual void SetMode()
 	{
 		sound.Play();
-		float num = numberOfPos;
 		// Two positions: toggles between mode 1 and the full mode. icsStyle makes the first
 		// position fire mode 2 and keeps the full horizontal limit.
-		if (num == 2f)
+		if (numberOfPos == 2f)
 		{
 			if (mode == numberOfPos)
 			{
@@ -123,7 +122,7 @@ public class FireRate : MonoBehaviour
 			Prebacaj.modeOfFire = setMode;
 			statusno.GetComponent<Image>().sprite = sprite[1];
 		}
-		else if (num == 3f)
+		else if (numberOfPos == 3f)
 		{
 			// Three positions cycle 2 -> 1 -> 3 -> 2. Only mode 1 halves the limit; modes 2 and 3
 			// use the full one.

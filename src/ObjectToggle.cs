@@ -66,7 +66,6 @@ public class ObjectToggle : MonoBehaviour
 	}
 	public virtual void ObjectOne()
 	{
-		ObjectToggle toggle = this;
 		if (!IsOn)
 		{
 			IsOn = true;
@@ -75,7 +74,7 @@ public class ObjectToggle : MonoBehaviour
 				dugme.SetActive(false);
 			}
 			StartCoroutine(MoveObject(item1.transform, startPos1, endPos1, 0.5f));
-			StartCoroutine(toggle.DisableClick());
+			StartCoroutine(DisableClick());
 		}
 		else
 		{
@@ -87,23 +86,22 @@ public class ObjectToggle : MonoBehaviour
 				dugme.SetActive(false);
 			}
 			StartCoroutine(MoveObject(item1.transform, endPos1, startPos1, 0.5f));
-			StartCoroutine(toggle.DisableClick());
+			StartCoroutine(DisableClick());
 		}
 	}
 	public virtual void RotateObject()
 	{
-		ObjectToggle toggle = this;
 		if (!IsOn)
 		{
 			IsOn = true;
 			StartCoroutine(Rotate(item1.transform, startR, endR, 0.3f));
-			StartCoroutine(toggle.DisableClick());
+			StartCoroutine(DisableClick());
 		}
 		else
 		{
 			IsOn = false;
 			StartCoroutine(Rotate(item1.transform, endR, startR, 0.3f));
-			StartCoroutine(toggle.DisableClick());
+			StartCoroutine(DisableClick());
 		}
 	}
 	public virtual IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)

@@ -595,7 +595,7 @@ public class Prebacaj: MonoBehaviour
                     {
                         fireSound.PlayOneShot(fireSound.clip, 1.0f);
                         flashParticle.GetComponent<ParticleSystem>().Play();
-                        smokeParticle.transform.localPosition = new Vector3(smokeStartPos.x, smokeStartPos.y, smokeStartPos.z);
+                        smokeParticle.transform.localPosition = smokeStartPos;
 
 
                     }
@@ -988,7 +988,7 @@ public class Prebacaj: MonoBehaviour
         {
             fireSound.PlayOneShot(fireSound.clip, 1.0f);
             flashParticle.GetComponent<ParticleSystem>().Play();
-            smokeParticle.transform.localPosition = new Vector3(smokeStartPos.x, smokeStartPos.y, smokeStartPos.z);
+            smokeParticle.transform.localPosition = smokeStartPos;
         } else {
             fireSoundSuppressed.PlayOneShot(fireSoundSuppressed.clip, 1.0f);
             smokeParticle.transform.localPosition = new Vector3(smokeStartPos.x, smokeStartPos.y, smokeStartPos.z + pomerajSmoke);
@@ -1079,8 +1079,7 @@ public class Prebacaj: MonoBehaviour
             Repertir.scrollDistanceX = endPosR.x + 0.2f - repOffSet;
             if (isPistol)
                 pistol.IsAtLastPosition = true;
-            if (countt != null)
-                Repertir.firstTimeRep = false;
+            Repertir.firstTimeRep = false;
           
                 
             

@@ -52,10 +52,8 @@ public class Reload : MonoBehaviour
         else
         {
             dugme = new GameObject("mag button");
-            BoxCollider col = null;
-            col = dugme.AddComponent<BoxCollider>();
-            float x = 330;
-            dugme.transform.position = new Vector3(x, dugme.transform.position.y, dugme.transform.position.z);
+            dugme.AddComponent<BoxCollider>();
+            dugme.transform.position = new Vector3(330, dugme.transform.position.y, dugme.transform.position.z);
             dugme.transform.parent = GameObject.Find("parts/pivot").transform;
         }
 

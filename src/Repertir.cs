@@ -64,25 +64,11 @@ public class Repertir : MonoBehaviour
 	public void Start ()
 	{
 		if (isRevolver) {
-			var rEmpty = new GameObject().transform;
-			var rFull = new GameObject().transform;
-			var rOkEmpty = new GameObject().transform;
-			var rOkFull = new GameObject().transform;
+			rotateTo = Quaternion.Euler (0, 0, 20);
+			rotateFrom = Quaternion.identity;
 
-
-			Quaternion currentRotation;
-			currentRotation = new Quaternion ();
-
-			currentRotation.eulerAngles = new Vector3 (0, 0, 20);
-			rFull.transform.localRotation = currentRotation;
-
-			rotateTo = rFull.localRotation;
-			rotateFrom = rEmpty.localRotation;
-
-			rotateToOk = rOkFull.localRotation;
-			rotateFromOk = rOkEmpty.localRotation;
-			foreach (Transform t in new[] { rEmpty, rFull, rOkEmpty, rOkFull })
-				Destroy (t.gameObject);
+			rotateToOk = Quaternion.identity;
+			rotateFromOk = Quaternion.identity;
 		}
 		// A special gun is cocked through Colt45Rep too, which plays this sound.
 		if (isColt45 || isSpecial) {
@@ -171,7 +157,7 @@ public class Repertir : MonoBehaviour
 									// can only travel backwards, from 0 to -horizontalLimit.
 									scrollDistanceX = Mathf.Clamp (scrollDistanceX + scrollDeltaX * Time.deltaTime * 2f, -horizontalLimit, 0f);
 									var newPos = scrollDistanceX + repOffSet;
-									transform.localPosition = transform.localPosition = new Vector3 (newPos, transform.localPosition.y, transform.localPosition.z);
+									transform.localPosition = new Vector3 (newPos, transform.localPosition.y, transform.localPosition.z);
 									if (isPistol && withHammer) {
 										// The hammer follows the drag only until its z angle
 										// reaches HammerRotation, where the drag's clamp stops
@@ -334,11 +320,8 @@ public class Repertir : MonoBehaviour
 		// time is 0 and the rate becomes infinite, so it snaps to zero at once.
 		if (prebacaj.pistol.IsAtLastPosition)
 			time = Prebacaj.delayedTime / 2;
-		Quaternion startPos = Quaternion.identity;
+		Quaternion startPos = hammer.transform.rotation;
 		Quaternion endPos = Quaternion.identity;
-
-		startPos = hammer.transform.rotation;
-		endPos.eulerAngles = new Vector3 (0, 0, 0);
 		StartCoroutine (RotateObject (hammer.transform, startPos, endPos, time / 2));
 		scrollDistanceX = 0;
 		scrollDeltaX = 0;
@@ -391,7 +374,7 @@ public class Repertir : MonoBehaviour
 				if (firstTimeRep && !outMagazin && Prebacaj.countt != 0) {
 					bullet.SetActive (false);
 					bullet_in.SetActive (false);
-					ejectBullet.GetComponent<ParticleSystem> ().playbackSpeed = 1/prebacaj.sliderValue();;
+					ejectBullet.GetComponent<ParticleSystem> ().playbackSpeed = 1/prebacaj.sliderValue();
 					ejectBullet.GetComponent<ParticleSystem> ().Play ();
 					// When Prebacaj.ammo is set the counter is not decremented, but the text is
 					// still refreshed.

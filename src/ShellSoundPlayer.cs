@@ -20,12 +20,12 @@ int menja =1;
 		void OnParticleCollision () {
 			if(menja == 1)
 			{
-			audios.PlayOneShot(audios.clip, (float)1); 
+			audios.PlayOneShot(audios.clip, 1f); 
 			menja = 2;
 			}
 			else
 			{
-      	   audios2.PlayOneShot(audios2.clip, (float)1);
+      	   audios2.PlayOneShot(audios2.clip, 1f);
 		   menja =1;
 			} 
 		}

@@ -52,7 +52,7 @@ public class SmithtRep : MonoBehaviour
 		rotateFrom = from.rotation;
 		rotateToOk = toOk.rotation;
 		rotateFromOk = fromOk.rotation;
-		anim = parts.GetComponent(typeof(Animation)) as Animation;
+		anim = parts.GetComponent<Animation>();
 		
 	}
 
@@ -78,8 +78,8 @@ public class SmithtRep : MonoBehaviour
 				case TouchPhase.Moved:
 				if (Physics.Raycast (ray, out hit, 1000) && hit.collider != null && hit.collider.gameObject != null && hit.collider.gameObject == gameObject && !lockedTouch) 
 				{
-					(RealBure.GetComponent(typeof(SmithPlayAnim)) as SmithPlayAnim).enabled=false;
-					(okCollider.GetComponent(typeof(SmithPreb)) as SmithPreb).enabled = false;
+					RealBure.GetComponent<SmithPlayAnim>().enabled=false;
+					okCollider.GetComponent<SmithPreb>().enabled = false;
 					// clampedz adds up the vertical drag in pixels, kept within -30..0. For
 					// example, -10 plus a delta of -25 gives -35, which is clamped to -30.
 					clampedz += touch.deltaPosition.y;
@@ -129,8 +129,8 @@ public class SmithtRep : MonoBehaviour
 					lockedTouch = true;
 				}
 					
-				(RealBure.GetComponent(typeof(SmithPlayAnim)) as SmithPlayAnim).enabled=true;
-				(okCollider.GetComponent(typeof(SmithPreb)) as SmithPreb).enabled = true;
+				RealBure.GetComponent<SmithPlayAnim>().enabled=true;
+				okCollider.GetComponent<SmithPreb>().enabled = true;
 				break;
 
 				case TouchPhase.Canceled:
@@ -146,8 +146,8 @@ public class SmithtRep : MonoBehaviour
 						lockedTouch = true;
 					}
 
-				(RealBure.GetComponent(typeof(SmithPlayAnim)) as SmithPlayAnim).enabled=true;
-				(okCollider.GetComponent(typeof(SmithPreb)) as SmithPreb).enabled = true;
+				RealBure.GetComponent<SmithPlayAnim>().enabled=true;
+				okCollider.GetComponent<SmithPreb>().enabled = true;
 				
 				break;
 

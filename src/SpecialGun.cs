@@ -76,7 +76,7 @@ public class SpecialGun : MonoBehaviour
 					// Shells react only while the barrels are open and no full reload is running.
 					if(!isReloading)
 					{
-						if(hitInfo.collider.gameObject == (GameObject)bullet1.gameObject)
+						if(hitInfo.collider.gameObject == bullet1.gameObject)
 						{
 							Debug.Log("wert");
 							if(isOpen)
@@ -100,7 +100,7 @@ public class SpecialGun : MonoBehaviour
 							}
 						}
 						
-						if(hitInfo.collider.gameObject == (GameObject)bullet2.gameObject && isOpen)
+						if(hitInfo.collider.gameObject == bullet2.gameObject && isOpen)
 						{	
 							StartCoroutine(myWait());
 							if(!ejected2)

@@ -94,10 +94,8 @@ rotateToMinus = Quaternion.Euler(new Vector3(0, 0, rotacija2));
 
 // Only odd codes replay a toggle. Even codes and 112 or 132 mean the last action turned something
 // off, so nothing is restored. A missing key reads as 0 and also restores nothing.
-int uzmi=0; 
-   
    // Only the last toggle is stored, so one attachment at most comes back on load.
-   uzmi= PlayerPrefs.GetInt (ImePuske);
+   int uzmi = PlayerPrefs.GetInt (ImePuske);
   
 
    switch (uzmi)
@@ -125,10 +123,8 @@ int uzmi=0;
 	  break;
    
 }
-	int uzmi2=0; 
-   
    // 357 means the special item was on. The off value 77 falls through.
-   uzmi2= PlayerPrefs.GetInt (special);
+   int uzmi2 = PlayerPrefs.GetInt (special);
   
 
    switch (uzmi2)

@@ -23,7 +23,6 @@ public class lightsOnOff : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		lightsOnOff lights = this;
 		int i = 0;
 		while (i < Input.touches.Length)
 		{
@@ -45,7 +44,7 @@ public class lightsOnOff : MonoBehaviour
 						SecondButton();
 					}
 					// Each accepted tap blocks further taps for 0.4 s.
-					StartCoroutine(lights.DisableClick(0.4f));
+					StartCoroutine(DisableClick(0.4f));
 				}
 			}
 			i++;
