@@ -967,7 +967,6 @@ public class Prebacaj: MonoBehaviour
         Quaternion rotateTo = Quaternion.identity;
         rotateTo.eulerAngles = new Vector3(0, 0, 30);
         Quaternion rotateFrom = Quaternion.identity;
-        rotateFrom.eulerAngles = new Vector3(0, 0, 0);
         if (rep != null)
             StartCoroutine(RotateObject(transform, rotateTo, rotateFrom, 0.2f));
         yield return new WaitForSeconds(0.2f);
@@ -1012,7 +1011,6 @@ public class Prebacaj: MonoBehaviour
         Quaternion rotateTo = Quaternion.identity;
         rotateTo.eulerAngles = new Vector3(0, 0, 30);
         Quaternion rotateFrom = Quaternion.identity;
-        rotateFrom.eulerAngles = new Vector3(0, 0, 0);
         revolver.animBure.Play("lrcbure1", 0, 0);
         if (rep != null)
             StartCoroutine(RotateObject(transform, rotateTo, rotateFrom, 0.2f));
@@ -1311,7 +1309,6 @@ public class Prebacaj: MonoBehaviour
             Quaternion rotateTo = Quaternion.identity;
             rotateTo.eulerAngles = new Vector3(0, 0, repertirScript.HammerRotation);
             Quaternion rotateFrom = Quaternion.identity;
-            rotateFrom.eulerAngles = new Vector3(0, 0, 0);
             StartCoroutine(RotateObjectPistol(pistol.hammer.transform, rotateTo, rotateFrom, delayedTime/2));
             nategnut = false;
         }
@@ -1324,7 +1321,6 @@ public class Prebacaj: MonoBehaviour
             Quaternion rotateTo = Quaternion.identity;
             rotateTo.eulerAngles = new Vector3(0, 0, repertirScript.HammerRotation);
             Quaternion rotateFrom = Quaternion.identity;
-            rotateFrom.eulerAngles = new Vector3(0, 0, 0);
             StartCoroutine(RotateObjectPistol(rep.transform, rotateTo, rotateFrom, delayedTime/2));
             nategnut = false;
         }
@@ -1336,7 +1332,6 @@ public class Prebacaj: MonoBehaviour
         Quaternion rotateTo = Quaternion.identity;
         rotateTo.eulerAngles = new Vector3(0, 0, repertirScript.HammerRotation);
         Quaternion rotateFrom = Quaternion.identity;
-        rotateFrom.eulerAngles = new Vector3(0, 0, 0);
         // This uses a fifth of the cooldown. RotateObjectPistol doubles the rate on top of that.
         StartCoroutine(RotateObjectPistol(pistol.hammer.transform, rotateTo, rotateFrom, delayedTime / 5));
     }

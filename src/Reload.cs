@@ -39,7 +39,7 @@ public class Reload : MonoBehaviour
 
         // Zero rotation is the starting point for each first button rotate. Animate starts the
         // return from the current rotation, then sets this back to zero.
-        rotateFrom = Quaternion.Euler(new Vector3(0, 0, 0));
+        rotateFrom = Quaternion.identity;
         
 
         startPos = new Vector3(transform.localPosition.x - setttings.animationValue, transform.localPosition.y, transform.localPosition.z);
@@ -205,7 +205,7 @@ public class Reload : MonoBehaviour
             StartCoroutine(Rotate(setttings.MainObject.transform,rotateFrom, rotateTo, 0.1f));
             yield return new WaitForSeconds(0.4f);
             rotateFrom = setttings.MainObject.transform.rotation;
-            rotateTo = Quaternion.Euler(new Vector3(0, 0, 0));
+            rotateTo = Quaternion.identity;
             StartCoroutine(Rotate(setttings.MainObject.transform, rotateFrom, rotateTo, 0.1f));
             rotateFrom = rotateTo;
 
@@ -226,7 +226,7 @@ public class Reload : MonoBehaviour
             }
             else
             {
-                setttings.MainObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                setttings.MainObject.transform.localScale = Vector3.one;
             }
 
             Type.onOffValue = !Type.onOffValue;

@@ -87,7 +87,7 @@ startPos5 = item5.transform.localPosition;
   startPosS = itemS.transform.localPosition;
 prebacaj = GameObject.FindGameObjectWithTag ("ok").GetComponent<Prebacaj> ();
 
-       rotateFrom = Quaternion.Euler (new Vector3(0,0,0));
+       rotateFrom = Quaternion.identity;
 rotateTo = Quaternion.Euler(new Vector3(0, 0, rotacija1));
 rotateToMinus = Quaternion.Euler(new Vector3(0, 0, rotacija2));
 
