@@ -14,9 +14,6 @@ public class CameraIn : MonoBehaviour
 	public Vector3 endPos;
 	private Text text;
 	private bool disableM;
-	public CameraIn()
-	{
-	}
 	public virtual void Start()
 	{
 		startPos = transform.position;

@@ -13,10 +13,6 @@ public class CustomizePopUp : MonoBehaviour
 	private Reload reload;
 	private rotateOk roatateok;
 	public GameObject[] gms;
-	static CustomizePopUp()
-	{
-		isShowed = false;
-	}
 	public virtual void Start()
 	{
 		isShowed = false;

@@ -28,10 +28,6 @@ public class FireRate : MonoBehaviour
 	private Vector3 StartPos;
 	private Vector3 EndPos;
 	public float VrednostTranslatePosX;
-	static FireRate()
-	{
-		isOptions = false;
-	}
 	public virtual void Start()
 	{
 		isOptions = false;

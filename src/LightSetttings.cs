@@ -19,8 +19,4 @@ public class LightSetttings
 	[NonSerialized]
 	public static bool onOffValue;
 	public bool InverseOnOff;
-	static LightSetttings()
-	{
-		onOffValue = false;
-	}
 }

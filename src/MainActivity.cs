@@ -7,9 +7,6 @@ public class MainActivity : MonoBehaviour
 	private int date;
 	private int expDate;
 	public int hours;
-	public MainActivity()
-	{
-	}
 	public virtual void Start()
 	{
 		// The yyyyMMddHH number fits in an int, so the parse succeeds.

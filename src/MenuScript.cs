@@ -13,9 +13,6 @@ public class MenuScript : MonoBehaviour
 	private rotateOk roatateok;
 	public GameObject[] gms;
 	private bool isOn;
-	public MenuScript()
-	{
-	}
 	public virtual void Start()
 	{
 		anim = GetComponent<Animation>();

@@ -15,9 +15,6 @@ public class ObjectToggle : MonoBehaviour
 	public float EndRotZ;
 	private Quaternion endR;
 	private Quaternion startR;
-	public ObjectToggle()
-	{
-	}
 	public virtual void Start()
 	{
 		// Starting on slides item1 to endPos1 at launch; rotating items are not turned at start.

@@ -1398,10 +1398,4 @@ public class Prebacaj: MonoBehaviour
     {
         SendMessage("CallInterstitialShow");
     }
-
-   
-    public void Main(){}
-    
-
-
 }

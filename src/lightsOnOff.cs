@@ -12,9 +12,6 @@ public class lightsOnOff : MonoBehaviour
 	public bool inverseButton;
 	public GameObject secondButton;
 	public LightSetttings setttings;
-	public lightsOnOff()
-	{
-	}
 	public virtual void Start()
 	{
 		// Always starts off, whatever the inspector says.

@@ -4,9 +4,6 @@ public class morerate : MonoBehaviour
 {
 	public string DeveloperName;
 	public string packageName;
-	public morerate()
-	{
-	}
 	public virtual void MoreApps()
 	{
 		Application.OpenURL("market://search?q=pub:Example Studio");
