@@ -11,7 +11,7 @@ public class CustomizePopUp : MonoBehaviour
 	private Repertir repertir;
 	private Prebacaj prebacaj;
 	private Reload reload;
-	private rotateOk roatateok;
+	private rotateOk rotateok;
 	public GameObject[] gms;
 	public virtual void Start()
 	{
@@ -29,7 +29,7 @@ public class CustomizePopUp : MonoBehaviour
 			}
 			repertir = GameObject.FindGameObjectWithTag("rep").GetComponent<Repertir>();
 		}
-		roatateok = GameObject.FindGameObjectWithTag("ok").GetComponent<rotateOk>();
+		rotateok = GameObject.FindGameObjectWithTag("ok").GetComponent<rotateOk>();
 	}
 	public virtual void ShowHide()
 	{
@@ -51,7 +51,7 @@ public class CustomizePopUp : MonoBehaviour
 				}
 				repertir.DisableTouch(true);
 			}
-			roatateok.DisableTouch(true);
+			rotateok.DisableTouch(true);
 			int i = 0;
 			while (i < gms.Length)
 			{
@@ -73,7 +73,7 @@ public class CustomizePopUp : MonoBehaviour
 				}
 				repertir.DisableTouch(false);
 			}
-			roatateok.DisableTouch(false);
+			rotateok.DisableTouch(false);
 			int i = 0;
 			while (i < gms.Length)
 			{

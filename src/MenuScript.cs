@@ -6,11 +6,11 @@ public class MenuScript : MonoBehaviour
 	private Camera mainCamera;
 	private Animation anim;
 	private Prebacaj prebacaj;
-	private Reload relaod;
+	private Reload reload;
 	private Repertir repertir;
 	private Button buttonBuild;
 	private FireRate firerate;
-	private rotateOk roatateok;
+	private rotateOk rotateok;
 	public GameObject[] gms;
 	private bool isOn;
 	public virtual void Start()
@@ -23,11 +23,11 @@ public class MenuScript : MonoBehaviour
 		{
 			if (GameObject.FindGameObjectWithTag("magazin") != null)
 			{
-				relaod = GameObject.FindGameObjectWithTag("magazin").GetComponent<Reload>();
+				reload = GameObject.FindGameObjectWithTag("magazin").GetComponent<Reload>();
 			}
 			repertir = GameObject.FindGameObjectWithTag("rep").GetComponent<Repertir>();
 		}
-		roatateok = GameObject.FindGameObjectWithTag("ok").GetComponent<rotateOk>();
+		rotateok = GameObject.FindGameObjectWithTag("ok").GetComponent<rotateOk>();
 	}
 	public virtual void BlurOn()
 	{

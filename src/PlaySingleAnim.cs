@@ -9,7 +9,7 @@ public class PlaySingleAnim : MonoBehaviour {
 	Animation anim;
 	bool isOn;
 	public string ImeAnimacije;
-	float animLenght;
+	float animLength;
 	/// <summary>
 	/// Blocks taps while a clip plays, so a part cannot reverse halfway through.
 	/// </summary>
@@ -17,7 +17,7 @@ public class PlaySingleAnim : MonoBehaviour {
 	void Start()
 	{
 		anim = GetComponent<Animation>();
-		animLenght = anim[ImeAnimacije].clip.length;
+		animLength = anim[ImeAnimacije].clip.length;
 
 	}
 
@@ -65,7 +65,7 @@ public class PlaySingleAnim : MonoBehaviour {
 				isOn = false;
               delay = false;
 		   // Plays backwards from the last frame, so the reverse mirrors the forward play.
-		   anim[ImeAnimacije].time = animLenght;
+		   anim[ImeAnimacije].time = animLength;
 		   anim[ImeAnimacije].speed = -1;
 		   anim.Play(ImeAnimacije);
 
@@ -76,7 +76,7 @@ public class PlaySingleAnim : MonoBehaviour {
 IEnumerator myWait()
 {
 	 // The wait lasts one clip length at speed 1 or -1.
-	 yield return new WaitForSeconds(animLenght);
+	 yield return new WaitForSeconds(animLength);
 	 delay = true;
 }
 

@@ -1031,7 +1031,7 @@ public class Prebacaj: MonoBehaviour
         lockedTouch = false;
     }
 
-    public virtual IEnumerator TranslateRep(UnityEngine.Transform repTransfrom, Vector3 startPosR, Vector3 endPosR, float time)
+    public virtual IEnumerator TranslateRep(UnityEngine.Transform repTransform, Vector3 startPosR, Vector3 endPosR, float time)
     {
         float i = 0;
 
@@ -1047,7 +1047,7 @@ public class Prebacaj: MonoBehaviour
         while (i < 1.0f)
         {
             i += Time.deltaTime * rate;
-            repTransfrom.localPosition = Vector3.Lerp(startPosR, endPosR, i);
+            repTransform.localPosition = Vector3.Lerp(startPosR, endPosR, i);
             yield return null;
         }
         ejectShell.GetComponent<ParticleSystem>().playbackSpeed = 1/ sliderValue();
@@ -1067,7 +1067,7 @@ public class Prebacaj: MonoBehaviour
             while (i < 1.0f)
             {
                 i += Time.deltaTime * rate;
-                repTransfrom.localPosition = Vector3.Lerp(endPosR, new Vector3(endPosR.x + 0.2f, endPosR.y, endPosR.z), i);
+                repTransform.localPosition = Vector3.Lerp(endPosR, new Vector3(endPosR.x + 0.2f, endPosR.y, endPosR.z), i);
                 yield return null;
             }
             isOptions = false;
@@ -1089,7 +1089,7 @@ public class Prebacaj: MonoBehaviour
             while (i < 1.0f)
             {
                 i += Time.deltaTime * rate;
-                repTransfrom.localPosition = Vector3.Lerp(endPosR, startPosR, i);
+                repTransform.localPosition = Vector3.Lerp(endPosR, startPosR, i);
                 yield return null;
             }
             isOptions = false;

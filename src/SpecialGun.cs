@@ -13,7 +13,7 @@ public class SpecialGun : MonoBehaviour
 	 private Animation anim;
 	 private bool delay = true;
 	 private bool isOn = true;
-	 private float animLenght;
+	 private float animLength;
 	 private bool isOpen = false;
 	 public GameObject shell1;
 	 public GameObject shell2;
@@ -45,7 +45,7 @@ public class SpecialGun : MonoBehaviour
 		prebacaj = GameObject.FindGameObjectWithTag("ok").GetComponent<Prebacaj>();
 		anim = GetComponent<Animation>();
 		// The open clip's length is the wait between each step of a full reload.
-		animLenght = anim["cev open"].clip.length;
+		animLength = anim["cev open"].clip.length;
 		buttonReload = GameObject.Find("Canvas/status/button reload").GetComponent<Button>();
 		buttonReload.onClick.AddListener(ClickFullReload);
 	
@@ -233,20 +233,20 @@ public class SpecialGun : MonoBehaviour
 			isOpen = true;
 			ejected1 = false;
 			
-			yield return new WaitForSeconds(animLenght);
+			yield return new WaitForSeconds(animLength);
 		}
 			
 		bullet1.GetComponent<Animation>().Play("bullet1 eject");
 		bullet2.GetComponent<Animation>().Play("bullet2 eject");
 		
-		yield return new WaitForSeconds(animLenght);
+		yield return new WaitForSeconds(animLength);
 		
 		// Both shells are replaced in parallel. Waiting on the second is enough, since both take
 		// the same 1.0 s.
 		StartCoroutine(CreateBullet1());
 		yield return StartCoroutine(CreateBullet2());
 		
-		yield return new WaitForSeconds(animLenght);
+		yield return new WaitForSeconds(animLength);
 		
 		// Each loaded shell adds one to the counter.
 		Prebacaj.countt++;
